@@ -1,0 +1,15 @@
+namespace FendeNor.Amy.CoreUI.Scripts.AnimationQueue
+{
+    /// <summary>
+    /// Implicit values 0 to 5 in listed order; inserting a member shifts the ones after it.
+    /// </summary>
+    public enum LongAudioEffectType
+    {
+        StringerLevelStartClip = 0, 
+        StringerPostGameClip,
+        StringerWinClip,
+        StringerPerfectClip,
+        StingerFailClip,
+        StingerEgsClip
+    }
+}

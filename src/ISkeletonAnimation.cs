@@ -1,0 +1,15 @@
+/// <summary>
+/// Handlers receive the renderer whose bones are being updated.
+/// </summary>
+public delegate void UpdateBonesDelegate(SkeletonRenderer skeletonRenderer);
+
+public interface ISkeletonAnimation
+{
+    event UpdateBonesDelegate UpdateLocal;
+    event UpdateBonesDelegate UpdateWorld;
+    event UpdateBonesDelegate UpdateComplete;
+
+    void LateUpdate();
+
+    Spine.Skeleton Skeleton { get; }
+}

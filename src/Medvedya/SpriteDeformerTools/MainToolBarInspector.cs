@@ -1,0 +1,13 @@
+namespace Medvedya.SpriteDeformerTools
+{
+    /// <summary>
+    /// STANDART is 0, the mode an unset field holds.
+    /// </summary>
+    public enum MainToolBarInspector
+    {
+        STANDART = 0,
+        EDIT_VERTICS = 1,
+        EDIT_BOUNDS = 2,
+        EDIT_COLOR = 3,
+    }
+}
