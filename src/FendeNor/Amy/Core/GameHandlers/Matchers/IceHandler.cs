@@ -1,4 +1,3 @@
-using FendeNor.Amy.Core.Events.Spawn;
 using FendeNor.Amy.Core.Helpers;
 using FendeNor.Amy.Core.SimpleTypes;
 using FendeNor.LevelManagement;

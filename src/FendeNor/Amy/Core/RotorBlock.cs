@@ -1,0 +1,27 @@
+namespace FendeNor.Amy.Core
+{
+    /// <summary>
+    /// Rotor and RotorVertical: a special item set off by a tap.
+    /// </summary>
+    public class RotorBlock : Block
+    {
+        public RotorBlock(Board board, BlockType type) : base(board, type, false)
+        {
+        }
+
+        public override CollectGoal AsGoal()
+        {
+            return CollectGoal.Rotor;
+        }
+
+        public override bool CanBeDestroyedAlone()
+        {
+            return CanBeTappedToDestroy();
+        }
+
+        public override bool IsPositiveItem()
+        {
+            return true;
+        }
+    }
+}
