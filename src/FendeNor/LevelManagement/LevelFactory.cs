@@ -50,7 +50,34 @@ namespace FendeNor.LevelManagement
                 case BlockType.PinWheelBlock6:
                     block = new PinWheelBlock(board, blockType);
                     break;
+                case BlockType.BowlingBlock:
+                case BlockType.BowlingBlock1:
+                case BlockType.BowlingBlock2:
+                case BlockType.BowlingBlock3:
+                case BlockType.BowlingBlock4:
+                case BlockType.BowlingBlock5:
+                case BlockType.BowlingBlock6:
+                case BlockType.BowlingBlockR:
+                case BlockType.BowlingBlockU:
+                case BlockType.BowlingBlockUR:
+                    var bowlingBlock = new BowlingBlock(board, blockType);
+                    if (layerCount > 0)
+                    {
+                        bowlingBlock.manager.CurrentLayerCount = layerCount;
+                    }
+                    block = bowlingBlock;
+                    break;
                 default:
+                    if (blockType >= BlockType.LegoBlock && blockType <= BlockType.OrangeLegoBlock5)
+                    {
+                        var legoBlock = blockType <= BlockType.LegoBlock5 ? new LegoBlock(board, blockType) : new ColorLegoBlock(board, blockType);
+                        if (pieceCount > 0)
+                        {
+                            legoBlock.PieceCount = pieceCount;
+                        }
+                        block = legoBlock;
+                        break;
+                    }
                     block = new Block(board, blockType, false);
                     break;
             }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using FendeNor.Amy.Core.SimpleTypes;
+using FendeNor.Amy.CoreUI.Scripts.AnimationQueue;
 
 namespace FendeNor.Amy.Core
 {
@@ -16,11 +18,21 @@ namespace FendeNor.Amy.Core
         public bool AIItemsGenerated;
         public bool GameWon;
         public Queue<BlockSpace> BucketComboItemsQueue = new Queue<BlockSpace>();
+        /// <summary>
+        /// The moves made so far; a moves level has MoveGoal less this left.
+        /// </summary>
+        public int MoveCount;
 
         public event Action<List<List<BlockSpace>>> OnComboHint;
         public event Action<BlockSpace, BlockSpace> OnIceGeneratorAnimation;
         public event Action<BlockSpace, BlockSpace> OnIceAnimation;
         public event Action<CollectGoal> OnIncreaseCollectGoal;
+        public event Action<int, BlockSpacePoint, bool, bool> OnAddScore;
+        public event Action OnMoveIncrease;
+        public event Action<BlockSpace, bool, Queue<AnimationItem>> OnBowlingExplode;
+        public event Action<BlockSpace, Queue<AnimationItem>> OnRemoveLego;
+        public event Action<List<BlockSpace>> OnCreateAIItems;
+        public event Action<BlockSpace> OnCreateAwardItem;
 
         public Board(int xLength, int yLength)
         {
@@ -56,6 +68,55 @@ namespace FendeNor.Amy.Core
             if (OnIncreaseCollectGoal != null)
             {
                 OnIncreaseCollectGoal(collectGoal);
+            }
+        }
+
+        public void TriggerAddScore(int score, BlockSpacePoint point, bool showScore, bool isBonus)
+        {
+            if (OnAddScore != null)
+            {
+                OnAddScore(score, point, showScore, isBonus);
+            }
+        }
+
+        public void TriggerMoveIncrease()
+        {
+            MoveCount++;
+            if (OnMoveIncrease != null)
+            {
+                OnMoveIncrease();
+            }
+        }
+
+        public void TriggerBowlingExplode(BlockSpace blockSpace, bool playRight, Queue<AnimationItem> queue)
+        {
+            if (OnBowlingExplode != null)
+            {
+                OnBowlingExplode(blockSpace, playRight, queue);
+            }
+        }
+
+        public void TriggerRemoveLego(BlockSpace blockSpace, Queue<AnimationItem> queue)
+        {
+            if (OnRemoveLego != null)
+            {
+                OnRemoveLego(blockSpace, queue);
+            }
+        }
+
+        public void TriggerCreateAIItemEvents(List<BlockSpace> blockSpaces)
+        {
+            if (OnCreateAIItems != null)
+            {
+                OnCreateAIItems(blockSpaces);
+            }
+        }
+
+        public void TriggerCreateAwardItemEvents(BlockSpace blockSpace)
+        {
+            if (OnCreateAwardItem != null)
+            {
+                OnCreateAwardItem(blockSpace);
             }
         }
     }

@@ -196,8 +196,8 @@ namespace FendeNor.Amy.CoreUI.Scripts
                         localPosition5.x = 0.458f;
                         localPosition6.x = 0.458f;
                         currentBlockSpace.Borders[3].transform.localPosition = localPosition4;
-                        currentBlockSpace.Borders[9].transform.localPosition = localPosition5;
-                        currentBlockSpace.Borders[6].transform.localPosition = localPosition6;
+                        currentBlockSpace.Borders[6].transform.localPosition = localPosition5;
+                        currentBlockSpace.Borders[9].transform.localPosition = localPosition6;
                     }
 
                     // When slots 4 and 1 hold the same edge sprite, slot 4 is dropped. Slot 1 is

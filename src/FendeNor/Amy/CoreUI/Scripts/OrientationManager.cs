@@ -4,9 +4,21 @@ namespace FendeNor.Amy.CoreUI.Scripts
 {
     public class OrientationManager : MonoBehaviour
     {
+        public Camera UiCamera;
+        public Camera GameCamera;
+
         public static bool IsPortrait(Camera camera)
         {
             return camera.pixelHeight > camera.pixelWidth;
+        }
+
+        /// <summary>
+        /// Where a point that the game camera shows lies in the UI camera's world.
+        /// </summary>
+        public Vector3 PositionInUiCamera(Vector3 position)
+        {
+            var scale = UiCamera.orthographicSize / GameCamera.orthographicSize;
+            return (position - GameCamera.transform.position) * scale + UiCamera.transform.position;
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FendeNor.Amy.CoreUI.Scripts.AnimationQueue;
 using UnityEngine;
 using FendeNor.Amy.Core;
-using FendeNor.Amy.Animation;
 
 
 

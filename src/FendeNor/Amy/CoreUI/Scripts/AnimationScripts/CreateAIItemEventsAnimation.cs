@@ -1,16 +1,9 @@
 using System;
 using System.Collections.Generic;
 using FendeNor.Amy.Core;
-using FendeNor.Amy.Core.Behaviors;
 using FendeNor.Amy.Core.Helpers;
 using FendeNor.Amy.Core.SimpleTypes;
 using FendeNor.Amy.CoreUI.Scripts.AnimationQueue;
-using FendeNor.Amy.CoreUI.Scripts.Logic;
-using FendeNor.Amy.CoreUI.Scripts.Managers;
-using FendeNor.Amy.CoreUI.Scripts.Utils;
-using FendeNor.Amy.Physics;
-using FendeNor.Amy.Physics.Particle;
-using FendeNor.Amy.Physics.RenderTexture;
 using FendeNor.MatchEngine.Libs.AutoMotion.Scripts;
 using UnityEngine;
 

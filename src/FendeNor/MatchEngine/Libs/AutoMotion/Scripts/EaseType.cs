@@ -1,0 +1,9 @@
+namespace FendeNor.MatchEngine.Libs.AutoMotion.Scripts
+{
+    public enum EaseType
+    {
+        SineOut,
+        BackIn,
+        BackOut
+    }
+}
