@@ -15,5 +15,10 @@ namespace UnityEngine
         {
             isPlaying = true;
         }
+
+        public void Stop()
+        {
+            isPlaying = false;
+        }
     }
 }

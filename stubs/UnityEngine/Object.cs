@@ -370,6 +370,17 @@ namespace UnityEngine
             destroyed = true;
             Host.Objects.Remove(this);
         }
+
+        public T GetComponentInParent<T>()
+        {
+            for (var t = transform; t != null; t = t.parent)
+            {
+                var found = t.gameObject.GetComponent<T>();
+                if (found != null)
+                    return found;
+            }
+            return default;
+        }
     }
 
     public class Component : Object
@@ -412,6 +423,11 @@ namespace UnityEngine
         internal virtual void Destroyed()
         {
             destroyed = true;
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            return gameObject.GetComponentInParent<T>();
         }
     }
 

@@ -119,5 +119,8 @@ namespace FendeNor.Amy.Core
                 OnCreateAwardItem(blockSpace);
             }
         }
+
+        public bool IsUserInteractionEnabled = true;
+        public readonly GameState CurrentGameState = new GameState();
     }
 }

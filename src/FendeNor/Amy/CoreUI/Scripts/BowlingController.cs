@@ -2,12 +2,12 @@ using UnityEngine;
 
 namespace FendeNor.Amy.CoreUI.Scripts
 {
-    [RequireComponent(typeof(Animation))]
+    [RequireComponent(typeof(UnityEngine.Animation))]
     public class BowlingController : MonoBehaviour
     {
         public void PlayShake(bool playRight)
         {
-            GetComponent<Animation>().Play(playRight ? "BowlingShakeRight" : "BowlingShakeLeft");
+            GetComponent<UnityEngine.Animation>().Play(playRight ? "BowlingShakeRight" : "BowlingShakeLeft");
         }
     }
 }

@@ -1,3 +1,4 @@
+using FendeNor.Amy.CoreUI.Scripts.Amy;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,5 +12,6 @@ namespace FendeNor.Amy.CoreUI.Scripts
         public GameObject MovesGO;
         public GameObject GoalGO;
         public Text MovesLeftText;
+        public AmyAnimationController CurrentAmyAnimationController;
     }
 }

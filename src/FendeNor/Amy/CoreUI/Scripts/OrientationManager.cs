@@ -20,5 +20,18 @@ namespace FendeNor.Amy.CoreUI.Scripts
             var scale = UiCamera.orthographicSize / GameCamera.orthographicSize;
             return (position - GameCamera.transform.position) * scale + UiCamera.transform.position;
         }
+
+        /// <summary>
+        /// Holds the screen in the orientation that the camera shows now.
+        /// </summary>
+        public static void DisableOrientationChange(Camera camera)
+        {
+            Screen.orientation = IsPortrait(camera) ? ScreenOrientation.Portrait : ScreenOrientation.LandscapeLeft;
+        }
+
+        public static void EnableOrientationChange()
+        {
+            Screen.orientation = ScreenOrientation.AutoRotation;
+        }
     }
 }

@@ -14,5 +14,13 @@ namespace FendeNor.Amy.CoreUI.Scripts
                 button.interactable = false;
             }
         }
+
+        public void EnableButtons()
+        {
+            foreach (var button in Buttons)
+            {
+                button.interactable = true;
+            }
+        }
     }
 }

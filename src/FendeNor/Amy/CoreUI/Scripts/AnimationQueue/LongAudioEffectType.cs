@@ -1,7 +1,7 @@
 namespace FendeNor.Amy.CoreUI.Scripts.AnimationQueue
 {
     /// <summary>
-    /// Implicit values 0 to 5 in listed order; inserting a member shifts the ones after it.
+    /// Implicit values 0 to 7 in listed order; inserting a member shifts the ones after it.
     /// </summary>
     public enum LongAudioEffectType
     {
@@ -10,6 +10,8 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationQueue
         StringerWinClip,
         StringerPerfectClip,
         StingerFailClip,
-        StingerEgsClip
+        StingerEgsClip,
+        CompletionEffectLoop,
+        TimerPressureLoop
     }
 }

@@ -2,7 +2,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationQueue
 {
     /// <summary>
     /// Only the first member is numbered. The rest count up by one in listed order, ending at
-    /// Share_pop with 111. Inserting anywhere but the end renumbers every later clip.
+    /// AlertCome with 112. Inserting anywhere but the end renumbers every later clip.
     /// </summary>
     public enum ShortAudioEffectType
     {
@@ -140,6 +140,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationQueue
         Guide_09_a,
         Guide_10_a,
         moreBtn,
-        Share_pop
+        Share_pop,
+        AlertCome
     }
 }

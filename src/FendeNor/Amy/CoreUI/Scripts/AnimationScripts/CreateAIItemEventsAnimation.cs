@@ -140,7 +140,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
                     if (currBlockUi != null) currBlockUi.gameObject.collider2D.enabled = false;
                 }
             }
-            CurrentLevelManager.CurrentCanvasManager.MovesLeftText.GetComponent<Animation>().enabled = false;
+            CurrentLevelManager.CurrentCanvasManager.MovesLeftText.GetComponent<UnityEngine.Animation>().enabled = false;
             // Any active booster mode is left, the tutorial buttons are disabled and an open
             // settings menu is closed, so no other input can reach the board during the sequence.
             if(CurrentLevelManager.CurrentTouchManager.CurrentTouchState!= TouchState.Normal)

@@ -35,12 +35,12 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             // landscape, when it is given.
             StartCoroutine(bottomGO.transform.MoveToGlobal(toPosition, animationDuration, DialogInEasing.Evaluate));
 
+            // The callback runs as the panels start to slide, with or without a landscape panel.
+            if (actionBeforeLeaderBoard != null)
+                actionBeforeLeaderBoard.Invoke();
 
             if (landscapeHighScoreGO != null)
             {
-                // The callback runs only when a landscape panel exists.
-                if (actionBeforeLeaderBoard != null)
-                    actionBeforeLeaderBoard.Invoke();
                 toPosition = landscapeHighScoreGO.transform.position;
                 toPosition.x += 10f;
                 StartCoroutine(landscapeHighScoreGO.transform.MoveToGlobal(toPosition, animationDuration,
@@ -535,7 +535,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                     {
                         _askForHelpActiveShown = false;
                         onCancelClicked();
-                    }, null);
+                    });
                 }
             }));
         }

@@ -45,7 +45,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             // there, before the end action runs.
             animationScript.Warn(bannerType, (played, task) =>
             {  // Play Sound
-                if (bannerType == SimpleBannerType.Goal)
+                if (bannerType == SimpleBannerType.GoalBanner)
                 {
                     CurrentAudioManager.PlayShortAudioEffect(ShortAudioEffectType.GoalSlideUpClip);
                 }
@@ -62,17 +62,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
 
         IEnumerator ShowSimpleBannerCoroutine(SimpleBannerType bannerType)
         {
-            yield return null;
-        }
-
-        IEnumerator HideSimpleBanner(System.Action actionToBePerformedOnEnd, bool shouldResumeOnHide)
-        {
-            // The end action runs at once, before the coroutine yields its single frame.
-            if (actionToBePerformedOnEnd != null)
-            {
-                actionToBePerformedOnEnd.Invoke();
-            }
-
             yield return null;
         }
 

@@ -14,16 +14,9 @@ using FendeNor.Amy.CoreUI.Scripts.Amy;
 using FendeNor.Amy.CoreUI.Scripts.AnimationQueue;
 using FendeNor.Amy.CoreUI.Scripts.DynaTouch.StateManagement;
 using FendeNor.Amy.CoreUI.Scripts.Helpers;
-using FendeNor.Amy.CoreUI.Scripts.JuiceDeskUi;
-using FendeNor.Amy.CoreUI.Scripts.LifeManagement;
 using FendeNor.Amy.CoreUI.Scripts.LoadingUi;
 using FendeNor.Amy.CoreUI.Scripts.MapUi;
-using FendeNor.Amy.CoreUI.Scripts.RewardManagement;
-using FendeNor.Amy.CoreUI.Scripts.TutorialUi;
 using FendeNor.Amy.CoreUI.Scripts.Tweening;
-using FendeNor.Amy.FlowHandlers;
-using FendeNor.Amy.FlowHandlers.SimpleBanners;
-using FendeNor.JuiceDesk.Badge;
 using FendeNor.MatchEngine.Amy.GameHandlers;
 using FendeNor.Common.Lib;
 using UnityEngine;
@@ -372,12 +365,12 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             ShowPopupAnimation("OutOfBombns", dialog, null, () =>
             {
                 dialog.transform.position = pos;
-                // The banner runs for 1.5 s after the dialog has finished showing, and the stinger
-                // plays when the banner calls back.
-                ShowBannerAnimation("outofBombCount", dialog, dialogScript.AmyImage, () =>
+                // The banner starts 1.5 s after the dialog has finished showing, and the stinger
+                // plays when the banner ends.
+                StartCoroutine(delayThread(1.5f, () => ShowBannerAnimation(dialog, () =>
                 {
                     CurrentAudioManager.PlayLongAudioEffect(LongAudioEffectType.StingerEgsClip);
-                }, 1.5f, null);
+                }, delegate { }, false)));
 
             }, true, bottomGO);
         }
@@ -592,6 +585,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                 dialog = PrepareForShow(NoConnectionDialogPrefab);
             }
             var dialogScript = dialog.GetComponent<NoConnectionDialog>();
+            dialogScript.CloseMethod += HideCurrentDialog;
             // Clearing the reference on close is what allows the next no-connection dialog to
             // appear.
             dialogScript.CloseMethod += (x, y) =>
@@ -647,9 +641,9 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             {
                 FadeInHiderWindow(-1);
                 DoOnDialogDisplayed();
-                // When bottomGO is given, the DialogScript must sit on popupGO's grandparent.
-                // Otherwise it must be on popupGO itself.
-                ActiveDialog = bottomGO == null ? popupGO.GetComponent<DialogScript>() : popupGO.transform.parent.parent.GetComponent<DialogScript>();
+                // The DialogScript sits on popupGO itself, or on the nearest object above it that
+                // holds one (the prelevel dialog's root above its top section).
+                ActiveDialog = popupGO.GetComponentInParent<DialogScript>();
                 // Runs after the -1 fade, so the hider is triggered on the settled state.
                 if (triggerHider)
                 {
@@ -678,7 +672,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                     }
                     // The leaderboard animation starts in the same queued step as
                     // onAnimationStarted, and only when bottomGO is set.
-                    StartCoroutine(LeaderBoardAnimation(bottomGO, landscapeLeaderBoard, actionBeforeLeaderBoard));
+                    StartCoroutine(LeaderBoardAnimation(actionBeforeLeaderBoard, bottomGO, landscapeLeaderBoard));
                 });
             }
             AnimationQueue.AddAction(() =>
@@ -739,7 +733,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             yield return null;
             sdkDLogHelper.missionStart();
             ShowSimpleBanner(SimpleBannerType.GoalBanner,
-                level, actionToBePerformedOnEnd, true);
+                actionToBePerformedOnEnd, true);
         }
     }
 }

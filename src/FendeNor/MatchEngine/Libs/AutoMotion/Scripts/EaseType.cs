@@ -4,6 +4,8 @@ namespace FendeNor.MatchEngine.Libs.AutoMotion.Scripts
     {
         SineOut,
         BackIn,
-        BackOut
+        BackOut,
+        MiniBackIn,
+        MiniBackOut
     }
 }
