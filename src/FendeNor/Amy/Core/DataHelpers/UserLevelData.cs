@@ -1,0 +1,10 @@
+using System;
+
+namespace FendeNor.Amy.Core.DataHelpers
+{
+    [Serializable]
+    public struct UserLevelData
+    {
+        public int StarsWon;
+    }
+}
