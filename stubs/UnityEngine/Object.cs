@@ -158,6 +158,9 @@ namespace UnityEngine
 
         static object MapValue(object value, Dictionary<Object, Object> map)
         {
+            // Listeners added at run time are not serialized: a clone's event starts empty.
+            if (value is Events.UnityEvent)
+                return Activator.CreateInstance(value.GetType());
             if (value is Object o)
                 return map.TryGetValue(o, out var mapped) ? mapped : o;
             if (value is Array array)

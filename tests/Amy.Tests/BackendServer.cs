@@ -80,6 +80,13 @@ namespace Amy.Tests
             return null;
         }
 
+        /// <summary>The lines the server wrote for the requests of the command named.</summary>
+        public List<string> Requests(string name)
+        {
+            lock (requests)
+                return requests.FindAll(r => r.StartsWith("request " + name + " "));
+        }
+
         /// <summary>Sends the command through BackendCaller and runs frames until it calls back.</summary>
         public static (BackendCallResult, CommandReplies) Call(Command command)
         {

@@ -1,0 +1,6 @@
+namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
+{
+    public class BuyBoosterDialogForShopScript : BuyBoosterDialogScript
+    {
+    }
+}
