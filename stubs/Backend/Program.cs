@@ -18,6 +18,7 @@ namespace Backend
             var dataFile = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "replies.json");
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Prefixes.Add("http://localhost:" + port + "/");
             listener.Start();
             Console.WriteLine("listening on http://127.0.0.1:" + port + "/");
             while (true)
