@@ -20,8 +20,6 @@ namespace UnityEngine
         {
             public float At;
             public Action Action;
-            public Object Owner;
-            public string Name;
         }
 
         /// <summary>Runs one frame of the given length.</summary>
@@ -124,19 +122,9 @@ namespace UnityEngine
             return typeof(Transform).IsAssignableFrom(type) ? child.AddWithoutAwake(type) : child.AddComponent(type);
         }
 
-        internal static void Later(float delay, Action action, Object owner = null, string name = null)
+        internal static void Later(float delay, Action action)
         {
-            Timers.Add(new Timer { At = Time.time + delay, Action = action, Owner = owner, Name = name });
-        }
-
-        internal static void CancelLater(Object owner, string name)
-        {
-            Timers.RemoveAll(t => ReferenceEquals(t.Owner, owner) && (name == null || t.Name == name));
-        }
-
-        internal static bool IsLater(Object owner, string name)
-        {
-            return Timers.Any(t => ReferenceEquals(t.Owner, owner) && t.Name == name);
+            Timers.Add(new Timer { At = Time.time + delay, Action = action });
         }
 
         internal static MethodInfo FindMethod(Type type, string name)
@@ -177,23 +165,11 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var co = new Coroutine { owner = owner, root = routine };
+            var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             Coroutines.Add(co);
             Advance(co);
             return co;
-        }
-
-        internal static void StopCoroutine(Coroutine co)
-        {
-            if (co != null)
-                co.done = true;
-        }
-
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (var co in Coroutines.Where(c => c.owner == owner && c.root == routine))
-                co.done = true;
         }
 
         internal static void StopCoroutines(Behaviour owner)

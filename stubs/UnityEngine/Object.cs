@@ -61,11 +61,6 @@ namespace UnityEngine
                 DestroyNow(obj);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            Destroy(obj);
-        }
-
         public static void DontDestroyOnLoad(Object obj)
         {
         }
@@ -147,7 +142,7 @@ namespace UnityEngine
                 {
                     if (field.DeclaringType.Assembly == typeof(Object).Assembly && field.DeclaringType != from.GetType() && !allFields)
                         continue;
-                    var serialized = allFields || field.IsPublic || field.IsDefined(typeof(SerializeField), true);
+                    var serialized = allFields || field.IsPublic;
                     if (!serialized || field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute), true)
                         || typeof(Delegate).IsAssignableFrom(field.FieldType))
                         continue;
@@ -290,11 +285,6 @@ namespace UnityEngine
             return components.OfType<T>().ToArray();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return GetComponentsInChildren<T>().FirstOrDefault();
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var found = new List<T>();
@@ -408,11 +398,6 @@ namespace UnityEngine
             return gameObject.GetComponents<T>();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return gameObject.GetComponentsInChildren<T>(includeInactive);
@@ -498,16 +483,6 @@ namespace UnityEngine
             return StartCoroutine((System.Collections.IEnumerator)Host.FindMethod(GetType(), methodName).Invoke(this, null));
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            Host.StopCoroutine(routine);
-        }
-
-        public void StopCoroutine(System.Collections.IEnumerator routine)
-        {
-            Host.StopCoroutine(this, routine);
-        }
-
         public void StopAllCoroutines()
         {
             Host.StopCoroutines(this);
@@ -519,23 +494,9 @@ namespace UnityEngine
             {
                 if (this != null)
                     Host.Call(this, methodName);
-            }, this, methodName);
+            });
         }
 
-        public void CancelInvoke(string methodName)
-        {
-            Host.CancelLater(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Host.IsLater(this, methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 
     public class Transform : Component, IEnumerable<Transform>
@@ -580,18 +541,6 @@ namespace UnityEngine
 
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get => eulerAngles;
-            set => eulerAngles = value;
-        }
-
         public int childCount => children.Count;
 
         internal virtual void TakeOver(Transform old)
@@ -607,11 +556,6 @@ namespace UnityEngine
                 child._parent = this;
         }
 
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
         public Transform Find(string n)
         {
             return children.FirstOrDefault(c => c.gameObject.name == n);
@@ -621,12 +565,6 @@ namespace UnityEngine
         {
             _parent?.children.Remove(this);
             _parent?.children.Insert(0, this);
-        }
-
-        public void SetAsLastSibling()
-        {
-            _parent?.children.Remove(this);
-            _parent?.children.Add(this);
         }
 
         public int GetSiblingIndex()
