@@ -232,6 +232,7 @@ namespace Amy.Tests
             dm.BuyBoosterDialogPrefab = Prefab<BuyBoosterDialogScript>();
             dm.BuyBoosterDialogForShopPrefab = Prefab<BuyBoosterDialogForShopScript>();
             dm.BuyBoosterDialogForPackagePrefab = Prefab<BuyBoosterDialogForPackageScript>();
+            dm.LevelFailedDialogPrefab = Prefab<LevelFailedDialogScript>();
             dm.BuyDiamondDialogPrefab = Prefab<SimpleDialogScript>();
             dm.BalanceShopDialogPrefab = Prefab<SimpleDialogScript>();
             dm.GoldShopDialogPrefab = Prefab<SimpleDialogScript>();
@@ -245,11 +246,15 @@ namespace Amy.Tests
             Assert.Equal("40", lives.PriceText.text);
             lives.OkButton.onClick.Invoke();
             BalanceHelper.SetBalance(39, false);
-            dm.ShowBuyLivesDialog(bought.Add, Log("cancel"), package);
+            dm.ShowBuyLivesDialog(bought.Add, Log("lives closed"), package);
             dm.ActiveDialog.OkButton.onClick.Invoke();
             Shown<SimpleDialogScript>(dm).OkButton.onClick.Invoke();
             Assert.NotNull(GameObject.Find("BuyLifeDialogScript(Clone)"));
             Assert.Equal(1, dm.AtiveDialogCounter);
+            Shown<BuyLifeDialogScript>(dm).CloseButton.onClick.Invoke();
+            Assert.Equal(0, dm.AtiveDialogCounter);
+            Assert.Equal(new[] { "lives closed" }, log);
+            log.Clear();
             Assert.Same(package, Assert.Single(bought));
             bought.Clear();
 
@@ -273,10 +278,19 @@ namespace Amy.Tests
             Store.Paid = true;
             back.OkButton.onClick.Invoke();
             Shown<SimpleDialogScript>(dm).OkButton.onClick.Invoke();
-            Assert.Equal(diamond.ContentText.text, Shown<SimpleDialogScript>(dm).ContentText.text);
+            var paidBack = Shown<SimpleDialogScript>(dm);
+            Assert.Equal(diamond.ContentText.text, paidBack.ContentText.text);
+            paidBack.CloseButton.onClick.Invoke();
             dm.ShowBuyBoosterDialog(bought.Add, Log("cancel"), package, SaleItemType.Gold);
             Shown<SimpleDialogScript>(dm).OkButton.onClick.Invoke();
-            Assert.Contains("Gold", Shown<SimpleDialogScript>(dm).ContentText.text);
+            var goldShop = Shown<SimpleDialogScript>(dm);
+            Assert.Contains("Gold", goldShop.ContentText.text);
+            goldShop.OkButton.onClick.Invoke();
+            Shown<SimpleDialogScript>(dm).CloseButton.onClick.Invoke();
+            Assert.Equal(0, dm.AtiveDialogCounter);
+            dm.ShowLevelFailedDialog(null, null, null);
+            Assert.NotNull(Shown<LevelFailedDialogScript>(dm));
+            dm.ActiveDialog.CloseButton.onClick.Invoke();
 
             // The shop variant reports a cancel on any close and opens the diamond shop on cancel.
             dm.ShowBuyBoosterDialogForShop(bought.Add, Log("cancel"), package);
@@ -410,7 +424,11 @@ namespace Amy.Tests
             Assert.Equal("5", Shown<ExchageCodeDialogScript>(dm).AmountText.text);
             dm.ActiveDialog.OkButton.onClick.Invoke();
             dm.ShowSharePrizeDialog((int)SaleItemType.Tnt, 4);
-            Assert.Equal("Tnt #4", Shown<SharePrizeDialogScript>(dm).PrizeText.text);
+            var share = Shown<SharePrizeDialogScript>(dm);
+            Assert.Equal("Tnt #4", share.PrizeText.text);
+            share.OkButton.onClick.Invoke();
+            Host.Run(0.2f);
+            Assert.True(share == null);
             Assert.Equal(new[] { "ranked", "toys", "competition", "exchange", "exchange", "code" }, log);
 
             dm.ShowCustomRewardsDialog(BoosterType.Tnt, 2, sdkDLogHelper.ITEM_REASON_FREEVIDEO, sdkDLogHelper.MONEY_REASON_ACTIVITY_REWARD);
@@ -453,13 +471,18 @@ namespace Amy.Tests
 
             // An error text shows in the default dialog; tips close by themselves.
             dm.ShowErrorDialog("Oops");
-            Assert.Equal("Oops", Shown<SimpleDialogScript>(dm).ContentText.text);
+            var error = Shown<SimpleDialogScript>(dm);
+            Assert.Equal("Oops", error.ContentText.text);
+            error.OkButton.onClick.Invoke();
+            Host.Run(0.2f);
+            Assert.True(error == null);
+            Assert.Equal(0, dm.AtiveDialogCounter);
             dm.ShowTips("Tip", Log("tip"), null, false, 0.8f);
             Assert.Equal("Tip", Shown<SimpleDialogScript>(dm).ContentText.text);
-            Assert.Equal(2, dm.AtiveDialogCounter);
+            Assert.Equal(1, dm.AtiveDialogCounter);
             Host.Run(0.5f);
             Assert.Equal("tip", log[5]);
-            Assert.Equal(1, dm.AtiveDialogCounter);
+            Assert.Equal(0, dm.AtiveDialogCounter);
         }
 
         [Fact]
@@ -472,7 +495,7 @@ namespace Amy.Tests
             var audio = dm.CurrentAudioManager;
 
             state.IsPaused = true;
-            dm.StartCoroutine(dm.ShowGoalBanner(dm.CurrentLevelManager.CurrentLevel, null));
+            dm.StartCoroutine(dm.ShowGoalBanner(dm.CurrentLevelManager.CurrentLevel, Log("goal")));
             Host.Step(0.01f);
             Assert.True(highlight.Banners[0].activeSelf);
             Assert.Same(audio.ShortAudioEffects[(int)ShortAudioEffectType.AlertCome], audio.ShortAudioSource.clip);
@@ -480,6 +503,7 @@ namespace Amy.Tests
             Assert.False(highlight.Banners[0].activeSelf);
             Assert.Same(audio.ShortAudioEffects[(int)ShortAudioEffectType.GoalSlideUpClip], audio.ShortAudioSource.clip);
             Assert.False(state.IsPaused);
+            Assert.Equal(new[] { "goal" }, log);
             // The hider is not left up with no dialog: 5 s after the goal banner it goes.
             Assert.True(dm.HiderWindow.gameObject.activeSelf);
             Host.Run(3f);
@@ -487,11 +511,13 @@ namespace Amy.Tests
 
             // A tap skips a banner that can be skipped; this one leaves the game paused.
             state.IsPaused = true;
-            dm.ShowSimpleBanner(SimpleBannerType.WinBanner, null, false);
+            dm.ShowSimpleBanner(SimpleBannerType.WinBanner, Log("win"), false);
             highlight.SkipButton.onClick.Invoke();
             Host.Step(0.05f);
             Assert.False(highlight.Banners[1].activeSelf);
             Assert.True(state.IsPaused);
+            Assert.Equal(new[] { "goal", "win" }, log);
+            log.Clear();
 
             // A banner animation on a dialog: started and ended with Amy's animation, closed with
             // HideCurrentBanner.

@@ -77,6 +77,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                 });
                 MoreBalanceButtonTapped(jumpBtn, jumpBtn, salePackage.Price);
             }, salePackage);
+            displayScript.OnCancelButtonClickedEvents += onCancelClicked;
             displayScript.CloseMethod += HideCurrentDialog;
             displayScript.CurrentAudioManager = CurrentAudioManager;
             FadeInHiderWindow();
@@ -108,11 +109,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                 return;
             }
 
-            // The booster prefab is prepared before the type checks, so the Gold path instantiates
-            // it even though it then shows the diamond dialog.
-            var dialog = PrepareForShow(BuyBoosterDialogPrefab);
-            var displayScript = dialog.GetComponent<BuyBoosterDialogScript>();
-
             if (_currentTutorialManager != null)
             {
                 _currentTutorialManager.DisableButtons();
@@ -135,6 +131,8 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                 return;
             }
 
+            var dialog = PrepareForShow(BuyBoosterDialogPrefab);
+            var displayScript = dialog.GetComponent<BuyBoosterDialogScript>();
             displayScript.ArrangePopup(UiCamera, onButtonClicked, onCancelClicked, salePackage);
             displayScript.CloseMethod += HideCurrentDialog;
             displayScript.CurrentAudioManager = CurrentAudioManager;
@@ -255,13 +253,12 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                 // NextAction is read before ActiveDialog is cleared, because the follow-up may
                 // open another dialog and set ActiveDialog again.
                 var nextAction = ActiveDialog.NextAction;
+                ActiveDialog = null;
                 AtiveDialogCounter--;
                 FadeOutHiderWindow(-1);
                 TriggerHider();
                 if (nextAction != null)
                 {
-                    // The follow-up runs before ActiveDialog is set to null, so a dialog it opens
-                    // is cleared by the assignment below.
                     nextAction();
                 }
 
@@ -278,7 +275,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                         "DialogManager > Execution Error, is gameobject destroyed? Message:{0}", e);
                 }
 
-                ActiveDialog = null;
                 // The prelevel popup is reused, not destroyed: it is moved out of view at y = 1000
                 // and its raycaster is turned off so hidden buttons stop taking taps.
                 if (CurrentMapManager != null && dialog == CurrentMapManager.PrelevelPopup)
@@ -634,10 +630,13 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             if (shouldResumeOnHide)
                 CurrentLevelManager.CurrentLevel.CurrentBoard.CurrentGameState.ResumeGame();
 
-            // With no banner there is nothing to animate; only the overlay is faded out.
+            // With no banner there is nothing to animate; the overlay is faded out and the end
+            // action runs at once.
             if (_banner == null)
             {
                 FadeOutHiderWindow(1);
+                if (actionToBePerformedOnEnd != null)
+                    actionToBePerformedOnEnd();
                 yield break;
             }
 

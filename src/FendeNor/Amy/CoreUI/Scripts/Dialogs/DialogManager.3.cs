@@ -20,10 +20,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
 
             SimpleDialogScript dialogScript = dialog.GetComponent<SimpleDialogScript>();
             dialogScript.ArrangePopup(content, CameraHelper.Instance().GetUiCamera());
-            // This replaces any existing close handler. Closing only runs `onOkay`, and both
-            // handler arguments are ignored.
+            // Closing hides the dialog, then runs `onOkay`.
             dialogScript.CloseMethod = (go, action) =>
              {
+                 HideCurrentDialog(go, action);
                  if (onOkay != null)
                  {
                      onOkay();

@@ -140,8 +140,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         }
 
         /// <summary>
-        /// Share-prize dialog. It has no CloseMethod hookup here, unlike the other popups in this
-        /// file.
+        /// Share-prize dialog.
         /// </summary>
         private IEnumerator ShowSharePrizeDialogOnReady(int propType, int propId)
         {
@@ -149,6 +148,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             var dialog = PrepareForShow(SharePrizeDialogPrefab);
             var dialogScript = dialog.GetComponent<SharePrizeDialogScript>();
             dialogScript.ArrangePopup(UiCamera, propType, propId);
+            dialogScript.CloseMethod += HideCurrentDialog;
             dialogScript.CurrentAudioManager = CurrentAudioManager;
             FadeInHiderWindow(1);
             var bottomGO = dialogScript.ParentGO;
