@@ -1,3 +1,4 @@
+// Stand-in for the store's billing service: a purchase comes back unpaid unless a test sets Paid.
 using System;
 using UnityEngine;
 

@@ -10,8 +10,6 @@ namespace UnityEngine
         public int pixelHeight = 1920;
         public float orthographicSize = 5f;
 
-        public float aspect => (float)pixelWidth / pixelHeight;
-
         public static Camera main => Host.Objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
             .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
     }
@@ -24,13 +22,11 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public string sortingLayerName = "Default";
-        public int sortingOrder;
     }
 
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
-        public Color color = Color.white;
     }
 
     [RequireComponent(typeof(Renderer))]
@@ -58,23 +54,11 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         public string clip;
-        public bool isPlaying => clip != null;
-
-        public bool Play()
-        {
-            clip = "default";
-            return true;
-        }
 
         public bool Play(string animation)
         {
             clip = animation;
             return true;
-        }
-
-        public void Stop()
-        {
-            clip = null;
         }
     }
 }

@@ -200,12 +200,6 @@ namespace UnityEngine
             Host.Objects.Add(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var type in components)
-                AddComponent(type);
-        }
-
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
         public bool activeSelf => active;
@@ -380,7 +374,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public Renderer renderer => GetComponent<Renderer>();
 
         public T GetComponent<T>()
@@ -388,34 +381,14 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return gameObject.GetComponents<T>();
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return gameObject.GetComponentsInChildren<T>(includeInactive);
         }
 
-        public void SendMessage(string methodName, object value = null)
-        {
-            gameObject.SendMessage(methodName, value);
-        }
-
         internal virtual void Destroyed()
         {
             destroyed = true;
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return gameObject.GetComponentInParent<T>();
         }
     }
 
@@ -476,11 +449,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(System.Collections.IEnumerator routine)
         {
             return Host.StartCoroutine(this, routine);
-        }
-
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine((System.Collections.IEnumerator)Host.FindMethod(GetType(), methodName).Invoke(this, null));
         }
 
         public void StopAllCoroutines()
@@ -556,11 +524,6 @@ namespace UnityEngine
                 child._parent = this;
         }
 
-        public Transform Find(string n)
-        {
-            return children.FirstOrDefault(c => c.gameObject.name == n);
-        }
-
         public void SetAsFirstSibling()
         {
             _parent?.children.Remove(this);
@@ -591,7 +554,5 @@ namespace UnityEngine
             set => localPosition = new Vector3(value.x, value.y, localPosition.z);
         }
 
-        public Vector2 sizeDelta;
-        public Rect rect => new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y);
-    }
+        public Vector2 sizeDelta;    }
 }

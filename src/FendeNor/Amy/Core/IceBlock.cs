@@ -11,16 +11,6 @@ namespace FendeNor.Amy.Core
         {
         }
 
-        public override CollectGoal AsGoal()
-        {
-            return CollectGoal.Ice;
-        }
-
-        public override bool CanBeShuffled()
-        {
-            return false;
-        }
-
         public override bool CanBeTappedToDestroy()
         {
             return false;

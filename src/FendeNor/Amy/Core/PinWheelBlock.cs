@@ -11,10 +11,5 @@ namespace FendeNor.Amy.Core
         {
             LatestCreatePinWheelBlockHasSixLeaves = type == BlockType.PinWheelBlock6;
         }
-
-        public override CollectGoal AsGoal()
-        {
-            return CollectGoal.PinWheel;
-        }
     }
 }

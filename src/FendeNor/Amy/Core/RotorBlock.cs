@@ -9,11 +9,6 @@ namespace FendeNor.Amy.Core
         {
         }
 
-        public override CollectGoal AsGoal()
-        {
-            return CollectGoal.Rotor;
-        }
-
         public override bool CanBeDestroyedAlone()
         {
             return CanBeTappedToDestroy();
