@@ -135,7 +135,7 @@ public enum IDSPlayerPrefsKeys
 	NewPlayerTaskUnlock 		= 40,
 	NewPlayerTaskFinish			= 41,
 	StartsReward				= 42,
-	NewTaskPop					= 43,
+	NewTaskPop					= 54,
 	/// <summary>
 	/// 过关领边框
 	/// </summary>

@@ -112,7 +112,7 @@ public class UnityAdPlugin
     {
         Debug.Log ("UnityAdPlugin_showGamePauseAd");
 
-        mUnityAdPluginClass.CallStatic (mShowGamePauseAd, new object[1] { mActivity });
+        mUnityAdPluginClass.CallStatic (mShowGamePauseAd, new object[2] { mActivity, callback });
     }
 
     //gift礼物
@@ -120,7 +120,7 @@ public class UnityAdPlugin
     {
         Debug.Log ("UnityAdPlugin_showGameGiftAd");
 
-        mUnityAdPluginClass.CallStatic (mShowGameGiftAd, new object[1] { mActivity });
+        mUnityAdPluginClass.CallStatic (mShowGameGiftAd, new object[2] { mActivity, callback });
     }
 
     //游戏退出
@@ -128,7 +128,7 @@ public class UnityAdPlugin
     {
         Debug.Log ("UnityAdPlugin_showGameExitAd");
 
-        mUnityAdPluginClass.CallStatic (mShowGameExitAd, new object[1] { mActivity });
+        mUnityAdPluginClass.CallStatic (mShowGameExitAd, new object[2] { mActivity, callback });
     }
 
     // 关闭显示插屏广告

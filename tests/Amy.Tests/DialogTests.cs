@@ -392,15 +392,20 @@ namespace Amy.Tests
             dm.StartCoroutine(dm.ShowToysCabinetDialogOnReady(null, Log("toys"), 0));
             Assert.Equal(0, dm.AtiveDialogCounter);
             DataService.Instance.SetValue(DataStoreKey.MaxMapLevel, 10);
-            dm.StartCoroutine(dm.ShowToysCabinetDialogOnReady(null, Log("toys"), 0));
+            // Closing the cabinet opens the competition, which stays the active full-screen dialog.
+            dm.StartCoroutine(dm.ShowToysCabinetDialogOnReady(null, () =>
+            {
+                log.Add("toys");
+                dm.ShowCompetitionDialog(Log("competition"));
+            }, 0));
             var toys = Shown<ToysCabinetDialogScript>(dm);
             Assert.Equal(1, toys.ToyList.transform.childCount);
             toys.CloseButton.onClick.Invoke();
 
             // Asking for games, the competition takes no taps until the game count dialog closes,
             // and a win waiting to be told keeps it off a while longer.
-            dm.ShowCompetitionDialog(Log("competition"));
             var competition = Shown<CompetitionDialog>(dm);
+            Assert.Same(competition, dm.ActiveFullDialog);
             Host.Run(0.1f);
             GiftPackageData.Instance.HasWinnerData = true;
             competition.GameCountButton.onClick.Invoke();

@@ -61,6 +61,16 @@ namespace Amy.Tests
 
             Assert.False(helper.SelectedButtonOverlay.activeSelf);
             Assert.Same(helper.MapButtonHolder.deactiveSprite, helper.MapButtonHolder.ButtonBaseImage.sprite);
+
+            // The inbox button is the one chosen, not the map button.
+            helper.InboxButtonHolder = Host.Build<SidePanelButtonScript>();
+            helper.InboxButtonHolder.transform.position = new Vector3(10, 9, 0);
+            helper.ActivateByButtonType(SidePanelButtonType.MapButton);
+            helper.ActivateByButtonType(SidePanelButtonType.InboxButton);
+
+            Assert.Same(helper.InboxButtonHolder.activeSprite, helper.InboxButtonHolder.ButtonBaseImage.sprite);
+            Assert.Same(helper.MapButtonHolder.deactiveSprite, helper.MapButtonHolder.ButtonBaseImage.sprite);
+            Assert.Equal(new Vector3(3, 9, 1), helper.SelectedButtonOverlay.transform.position);
         }
 
         [Fact]
@@ -126,6 +136,14 @@ namespace Amy.Tests
             Assert.Equal(show.Class, banner.Class);
             callback.onFinish();
             Assert.True(finished);
+
+            // The pause, gift and exit ads hand the callback on too.
+            UnityAdPlugin.Instance.showGamePauseAd(callback);
+            Assert.Same(callback, AndroidJavaObject.Calls.Last().Args[1]);
+            UnityAdPlugin.Instance.showGameGiftAd(callback);
+            Assert.Same(callback, AndroidJavaObject.Calls.Last().Args[1]);
+            UnityAdPlugin.Instance.showGameExitAd(callback);
+            Assert.Same(callback, AndroidJavaObject.Calls.Last().Args[1]);
         }
     }
 }

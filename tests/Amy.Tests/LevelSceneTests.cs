@@ -106,6 +106,22 @@ namespace Amy.Tests
             grid = lm.CurrentBoardUi.CurrentBlockSpaceUiGrid;
             Assert.Same(lm.CurrentBoardUi.BorderSprites[3], grid[0, 0].Borders[3].sprite);
             Assert.All(grid[1, 0].Borders.Skip(1), b => Assert.False(b.enabled));
+
+            // A run that ends in the last column, or in the top row, is shifted like any other.
+            Host.Reset();
+            board = new Board(3, 1);
+            board.CurrentBlockSpaceGrid[1, 0].Type = BlockSpaceType.Blocking;
+            board.CurrentBlockSpaceGrid[2, 0].Type = BlockSpaceType.Blocking;
+            grid = Start(new Level(1, board, 20, 0)).CurrentBoardUi.CurrentBlockSpaceUiGrid;
+            Assert.Equal(2f, grid[2, 0].BordersGO.transform.localScale.x);
+            Assert.Equal((grid[1, 0].transform.position.x + grid[2, 0].transform.position.x) / 2 - 0.25f, grid[2, 0].BordersGO.transform.position.x, 3);
+            Host.Reset();
+            board = new Board(1, 3);
+            board.CurrentBlockSpaceGrid[0, 1].Type = BlockSpaceType.Blocking;
+            board.CurrentBlockSpaceGrid[0, 2].Type = BlockSpaceType.Blocking;
+            grid = Start(new Level(1, board, 20, 0)).CurrentBoardUi.CurrentBlockSpaceUiGrid;
+            Assert.Equal(2f, grid[0, 2].BordersGO.transform.localScale.y);
+            Assert.Equal((grid[0, 1].transform.position.y + grid[0, 2].transform.position.y) / 2 + 0.25f, grid[0, 2].BordersGO.transform.position.y, 3);
         }
 
         [Fact]

@@ -99,6 +99,11 @@ namespace Amy.Tests
             Assert.Equal(-1f, right.Arrow.localScale.x);
             var userIndex = container.UserAvatar.transform.GetSiblingIndex();
             Assert.All(friends, f => Assert.True(f.transform.GetSiblingIndex() < userIndex));
+
+            // Rebuilt again, the friends' avatars are replaced, not stacked.
+            container.Init(map.CurrentMapPageManager, () => { });
+            Host.Step(0.1f);
+            Assert.Equal(5, container.GetComponentsInChildren<FriendAvatarScript>().Length);
         }
     }
 }

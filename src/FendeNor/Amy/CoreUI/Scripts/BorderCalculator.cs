@@ -16,7 +16,7 @@ namespace FendeNor.Amy.CoreUI.Scripts
         {
             // Indexed [y, x], the reverse of grid[x, y]. Every merge pass below reads it in that
             // order.
-            var borderCodes = new int[grid.YLength, grid.XLength];
+            var borderCodes = new long[grid.YLength, grid.XLength];
             for (var x = 0; x < grid.XLength; x++)
             {
                 for (var y = 0; y < grid.YLength; y++)
@@ -238,10 +238,11 @@ namespace FendeNor.Amy.CoreUI.Scripts
                     }
 
                     // Builds a number describing this cell's outline, so that two cells can be
-                    // compared with a single equality test. Each slot adds 10^k times its sprite
-                    // index. Interior sprites are numbered after all border sprites. For example,
-                    // if only slot 2 shows borderSprites[5], the code is 100 * 5 = 500.
-                    var code = 0;
+                    // compared with a single equality test. Each slot adds n^k times its sprite
+                    // index, n counting border and interior sprites. Interior sprites are numbered
+                    // after all border sprites. For example, with n = 20, if only slot 2 shows
+                    // borderSprites[5], the code is 400 * 5 = 2000.
+                    var code = 0L;
                     for (var k = 1; k < 10; k++)
                     {
                         // Empty slots, and every slot when the big centre piece is shown, are
@@ -274,7 +275,7 @@ namespace FendeNor.Amy.CoreUI.Scripts
                                 }
                             }
 
-                            code += (int)Math.Pow(10.0, k) * spriteIndex;
+                            code += (long)Math.Pow(borderSprites.GetLength(0) + borderInteriorSprites.GetLength(0), k) * spriteIndex;
                         }
                     }
 
@@ -326,7 +327,7 @@ namespace FendeNor.Amy.CoreUI.Scripts
             // of 3 gives a shift of 0.5.
             for (var y = 0; y < grid.YLength; y++)
             {
-                for (var x = 0; x < grid.XLength - 1; x++)
+                for (var x = 0; x < grid.XLength; x++)
                 {
                     var bordersGO3 = grid[x, y].BordersGO;
                     if (bordersGO3.transform.localScale.x > 1f)
@@ -376,7 +377,7 @@ namespace FendeNor.Amy.CoreUI.Scripts
 
             // After the vertical merge, each taller piece is moved up by 0.25 per extra unit of
             // height. This mirrors the horizontal shift above.
-            for (var y = 0; y < grid.YLength - 1; y++)
+            for (var y = 0; y < grid.YLength; y++)
             {
                 for (var x = 0; x < grid.XLength; x++)
                 {

@@ -10,6 +10,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Arranger {
         public float PortraitX , PortraitY , PortraitZ;
         public float LandscapeX , LandscapeY , LandscapeZ;
         private bool _isPortrait;
+        private bool _arranged;
 
         /// <summary>
         /// Only localPosition is written, so placement is relative to the parent.
@@ -20,6 +21,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Arranger {
             currentLocalPosition.y = _isPortrait ? PortraitY : LandscapeY;
             currentLocalPosition.z = _isPortrait ? PortraitZ : LandscapeZ;
             transform.localPosition = currentLocalPosition;
+            _arranged = true;
         }
 
         /// <summary>
@@ -36,9 +38,9 @@ namespace FendeNor.Amy.CoreUI.Scripts.Arranger {
         void Update() {
             if ( Camera.main != null ) {
                 var isPortrait = OrientationManager.IsPortrait( Camera.main );
-                // Only an actual orientation change repositions the object, so a localPosition set
-                // elsewhere survives until the next flip.
-                if ( _isPortrait != isPortrait ) {
+                // Only the first camera found and an actual orientation change reposition the
+                // object, so a localPosition set elsewhere survives until the next flip.
+                if ( !_arranged || _isPortrait != isPortrait ) {
                     _isPortrait = isPortrait;
                     ArrangeLocalPosition();
                 }

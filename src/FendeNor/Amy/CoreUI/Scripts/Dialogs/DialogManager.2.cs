@@ -308,7 +308,9 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             // one of each can be open at once.
             if (ActiveFullDialog.Equals(dialog.GetComponent<DialogScript>()))
             {
+                // Cleared before NextAction runs, for the same reason as in HideCurrentDialog.
                 var nextAction = ActiveFullDialog.NextAction;
+                ActiveFullDialog = null;
                 AtiveDialogCounter--;
                 if (_currentTutorialManager != null)
                 {
@@ -346,9 +348,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                     LogManager.Error(LogTags.DIALOG,
                         "DialogManager > Execution Error, is gameobject destroyed? Message:{0}", e);
                 }
-
-                // Cleared after NextAction for the same reason as in HideCurrentDialog.
-                ActiveFullDialog = null;
 
                 if (CurrentMapManager != null && dialog == CurrentMapManager.PrelevelPopup)
                 {

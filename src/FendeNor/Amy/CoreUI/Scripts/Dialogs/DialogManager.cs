@@ -472,9 +472,9 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
 
             var bottomGO = dialogScript.ParentGO;
             var landscapeHighScores = dialogScript.LandscapeHighScores.gameObject;
-            // TopSection is the popup and Bottom is the bottom content. The first lambda fills the
-            // onAnimationStarted slot, which ShowPopupAnimation runs because ParentGO is passed as
-            // bottomGO.
+            // TopSection is the popup and Bottom is the bottom content. The two lambdas fill the
+            // onAnimationStarted and actionBeforeLeaderBoard slots, which ShowPopupAnimation runs
+            // because ParentGO is passed as bottomGO.
             ShowPopupAnimation(
                     "preleveldialog",
                      dialogScript.TopSection,
@@ -600,7 +600,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         }
 
         /// <summary>
-        /// Queue order: the show job, then the start callback (only with bottomGO), then enabling
+        /// Queue order: the show job, then the start callbacks (only with bottomGO), then enabling
         /// interaction plus the after-action, then the hider fade-out and the active dialog. Each
         /// step runs after the one before it.
         /// </summary>
@@ -617,6 +617,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                     if (onAnimationStarted != null)
                     {
                         onAnimationStarted();
+                    }
+                    if (actionBeforeLeaderBoard != null)
+                    {
+                        actionBeforeLeaderBoard();
                     }
                 });
             }

@@ -6,8 +6,8 @@ using UnityEngine;
 namespace FendeNor.Amy.CoreUI.Scripts.MapUi
 {
     /// <summary>
-    /// Places the player's avatar and friends' avatars on the map rows; Init rebuilds the player
-    /// avatar each time it runs.
+    /// Places the player's avatar and friends' avatars on the map rows; Init rebuilds them each
+    /// time it runs.
     /// </summary>
     public class AvatarContainerScript : MonoBehaviour
     {
@@ -26,6 +26,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.MapUi
             {
                 Destroy(UserAvatar);
                 UserAvatar = null;
+            }
+            foreach (var friendAvatar in GetComponentsInChildren<FriendAvatarScript>(true))
+            {
+                Destroy(friendAvatar.gameObject);
             }
 
             // Page index i also selects the row, since InitPrefab offsets each avatar by i times

@@ -18,6 +18,8 @@ namespace FendeNor.Amy.CoreUI.Scripts.MapUi
     public class SidePanelButtonsHelper : MonoBehaviour
     {
         public SidePanelButtonScript MapButtonHolder;
+        public SidePanelButtonScript InboxButtonHolder;
+        public SidePanelButtonScript SettingsButtonHolder;
 
         private SidePanelButtonScript ActiveButtonHolder;
 
@@ -35,7 +37,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.MapUi
             switch (type)
             {
 				case SidePanelButtonType.InboxButton:
+					ActiveButtonHolder = InboxButtonHolder;
+					break;
 				case SidePanelButtonType.SettingsButton:
+					ActiveButtonHolder = SettingsButtonHolder;
 					break;
 				case SidePanelButtonType.MapButton:
 					ActiveButtonHolder = MapButtonHolder; 
