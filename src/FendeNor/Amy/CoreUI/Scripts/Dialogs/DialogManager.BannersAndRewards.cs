@@ -70,8 +70,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             // When the cabinet is not open nothing is shown, but the coroutine still yields once.
             if (ToysCabinetHelper.IsOpen())
             {
-                float startTime = Time.time;
-
                 GameObject dialog = PrepareForShow(ToysCabinetDialogPrefab);
 
                 ToysCabinetDialogScript dialogScript = dialog.GetComponent<ToysCabinetDialogScript>();
@@ -93,13 +91,11 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         }
         public IEnumerator ShowWeiboStarDialogOnReady(System.Action ButtonClicked, System.Action onCancelClicked, int requiredAmount)
         {
-            float startTime = Time.time;
-            var LeaderCommand = new GlobalLeaderBoardCommand();
-            BackendCaller.DoCallAsync(LeaderCommand, (callResult, replies) =>
+            BackendCaller.DoCallAsync(new GlobalLeaderBoardCommand(), (callResult, replies) =>
             {
                 if (callResult == BackendCallResult.SUCCESS)
                 {
-                    bool hasError = false;
+                    bool rankingShown = false;
 
                     // Replies are consumed before `_replies` is read, so the first reply is looked
                     // up only after this call.
@@ -118,7 +114,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                             // Set only once the ranking is shown. It stays false for a missing
                             // reply or a nonzero error code, and both of those cases fall through
                             // to the network error dialog.
-                            hasError = true;
+                            rankingShown = true;
                             GameObject dialog = PrepareForShow(WeiboStarDialogPrefab);
                             WeiboStarDialogScript dialogScript = dialog.GetComponent<WeiboStarDialogScript>();
                             // The ranking entries come from the helper, not from `reply`, after
@@ -138,7 +134,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                     }
 
 
-                    if (!hasError)
+                    if (!rankingShown)
                     {
                         ShowErrorDialog(TranslationHelper.Instance.GetTextValue("strNetWorkError"));
                     }

@@ -99,11 +99,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                         ShowBuyBoosterDialog(onButtonClicked, onCancelClicked, salePackage,
                             SaleItemType.Diamond);
                     };
-                    var jumpBtn = new Action(() =>
-                    {
-                        MoreBalanceButtonTapped(returnBack, returnBack, 0);
-                    });
-                    jumpBtn.Invoke();
+                    MoreBalanceButtonTapped(returnBack, returnBack, 0);
                 });
                 ShowBuyDiamondDialog(btnEvt);
                 return;
@@ -124,8 +120,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                     {
                         ShowBuyBoosterDialog(onButtonClicked, onCancelClicked, salePackage, type);
                     };
-                    var jumpBtn = new Action(() => { MoreGoldButtonTapped(returnBack, returnBack, 0); });
-                    jumpBtn.Invoke();
+                    MoreGoldButtonTapped(returnBack, returnBack, 0);
                 });
                 ShowBuyDiamondDialog(btnEvt);
                 return;
@@ -161,11 +156,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             // the caller.
             var onCancelAction = new Action(() =>
             {
-                var jumpBtn = new Action(() =>
-                {
-                    MoreBalanceButtonTapped(null, null, 0);
-                });
-                jumpBtn.Invoke();
+                MoreBalanceButtonTapped(null, null, 0);
                 onCancelClicked();
             });
 
@@ -198,11 +189,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
 
             var onCancelAction = new Action(() =>
             {
-                var jumpBtn = new Action(() =>
-                {
-                    MoreBalanceButtonTapped(null, null, 0);
-                });
-                jumpBtn.Invoke();
+                MoreBalanceButtonTapped(null, null, 0);
                 onCancelClicked();
             });
 
@@ -432,8 +419,8 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                         // Lives go out in batches of 50 starting at index. For example, 120
                         // friends are sent in batches at 0, 50 and 100, and _endAction runs once
                         // after the last one.
-                        if (index + 50 < friendList.Length)
-                            SendLivesToFriendsWithOffset(friendList, index + 50);
+                        if (index + FriendsDataManager.BatchSize < friendList.Length)
+                            SendLivesToFriendsWithOffset(friendList, index + FriendsDataManager.BatchSize);
                         else if (_endAction != null)
                             _endAction();
                     },

@@ -30,7 +30,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         /// </summary>
         private IEnumerator ShowExchangePrizeDialogForPackgeOnReady(Dictionary<SaleItemType, int> Packge, int Count, Action ButtonClicked, Action onCancelClicked, bool isFeedback = false)
         {
-            float startTime = Time.time;
             var dialog = PrepareForShow(ExchangePrizeDialogPrefab);
             var dialogScript = dialog.GetComponent<ExchagePrizeDialogScript>();
             dialogScript.ArrangePopup(UiCamera, ButtonClicked, onCancelClicked, Packge, Count);
@@ -58,7 +57,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         /// </summary>
         private IEnumerator ShowExchangePrizeDialogOnReady(int requiredAmount, Action ButtonClicked, Action onCancelClicked)
         {
-            float startTime = Time.time;
             var dialog = PrepareForShow(ExchangePrizeDialogPrefab);
             var dialogScript = dialog.GetComponent<ExchagePrizeDialogScript>();
             dialogScript.ArrangePopup(UiCamera, ButtonClicked, onCancelClicked, requiredAmount);
@@ -77,15 +75,14 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         /// </summary>
         private IEnumerator ShowFriendListDialogOnReady(int requiredAmount, Action ButtonClicked, Action onCancelClicked)
         {
-            GameFriendsCommand FriendCommand = new GameFriendsCommand();
-            BackendCaller.DoCallAsync(FriendCommand, (BackendCallResult callResult, CommandReplies replies) =>
+            BackendCaller.DoCallAsync(new GameFriendsCommand(), (BackendCallResult callResult, CommandReplies replies) =>
             {
                 // A failed call shows the no-connection dialog. A successful call whose first
                 // reply is missing or carries a non-zero error shows the network error dialog
                 // instead.
                 if (callResult == BackendCallResult.SUCCESS)
                 {
-                    bool showNoConnection = false;
+                    bool listShown = false;
                     replies.ConsumeReplies();
                     CommandReply reply = null;
                     // An empty reply list leaves reply null, which leads to the error dialog.
@@ -97,7 +94,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                     {
                         // Once this flag is set, the error dialog below is skipped. It is set only
                         // on the path that builds the friend list.
-                        showNoConnection = true;
+                        listShown = true;
                         var GlobalRankedfriendListDialog = PrepareForShow(FriendListDialogPrefab);
                         var dialogScript = GlobalRankedfriendListDialog.GetComponent<FriendListDialogScript>();
                         // "Add friend" opens the share dialog. That dialog's close callback
@@ -125,7 +122,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                         // Logs the rank-view event each time the list is shown successfully.
                         sdkDLogHelper.CustomEventFlow(sdkDLogHelper.EVENTID_VIEW_WEIBO_RANK, string.Empty, string.Empty, string.Empty);
                     }
-                    if (!showNoConnection)
+                    if (!listShown)
                     {
                         ShowErrorDialog(TranslationHelper.Instance.GetTextValue("strNetWorkError"));
                     }
@@ -144,7 +141,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         /// </summary>
         private IEnumerator ShowSharePrizeDialogOnReady(int propType, int propId)
         {
-            float startTime = Time.time;
             var dialog = PrepareForShow(SharePrizeDialogPrefab);
             var dialogScript = dialog.GetComponent<SharePrizeDialogScript>();
             dialogScript.ArrangePopup(UiCamera, propType, propId);
@@ -161,8 +157,6 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         /// </summary>
         private IEnumerator ShowReloginDialogOnReady(Action onOkClick, Action onCancelClick)
         {
-            float startTime = Time.time;
-
             var dialog = PrepareForShow(ReloginDailogPrefab);
             var dialogScript = dialog.GetComponent<ReloginDailogScript>();
             dialogScript.ArrangePopup(UiCamera, onOkClick, onCancelClick);
@@ -323,7 +317,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             var dialogScript = dialog.GetComponent<OutOfBombCountDialogScript>();
             // Both callbacks re-enable board interaction before forwarding. This one always
             // reports enumReliveType.none.
-            var dummyAction = new Action(() =>
+            var okAction = new Action(() =>
             {
                 CurrentLevelManager.CurrentLevel.CurrentBoard.IsUserInteractionEnabled = true;
                 if (onButtonClicked != null)
@@ -340,7 +334,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                 }
             });
 
-            dialogScript.ArrangePopup(UiCamera, dummyAction, callback, onCancelClicked);
+            dialogScript.ArrangePopup(UiCamera, okAction, callback, onCancelClicked);
 
             dialogScript.CloseMethod += HideCurrentDialog;
             var bottomGO = dialogScript.ParentGO;
@@ -353,11 +347,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                     ShowOutOfBombCountDialog(onButtonClicked,
                          onCancelClicked);
                 });
-                var balanceAction = new Action(() =>
-                {
-                    MoreBalanceButtonTapped(returnBack, returnBack, 0);
-                });
-                balanceAction();
+                MoreBalanceButtonTapped(returnBack, returnBack, 0);
             };
             ShowPopupAnimation("OutOfBombns", dialog, null, () =>
             {
@@ -388,7 +378,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         {
             // Unlike timeCallback and the bomb dialog's equivalent, this action does not re-enable
             // board interaction.
-            var dummyAction = new Action(() =>
+            var okAction = new Action(() =>
             {
                 if (onButtonClicked != null)
                 {
@@ -412,11 +402,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
                 {
                     ShowOutOfTimeDialog(onButtonClicked, onCancelClicked);
                 });
-                var balanceAction = new Action(() =>
-                {
-                    MoreBalanceButtonTapped(returnBack, returnBack, 0);
-                });
-                balanceAction();
+                MoreBalanceButtonTapped(returnBack, returnBack, 0);
             });
             // The callbacks above are built before the slot check, but nothing is shown when no
             // slot is free.
@@ -426,7 +412,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
             }
             var dialog = PrepareForShow(OutOfTimeDialogPrefab);
             var dialogScript = dialog.GetComponent<OutOfTimeDialogScript>();
-            dialogScript.ArrangePopup(UiCamera, dummyAction, timeCallback, onCancelClicked);
+            dialogScript.ArrangePopup(UiCamera, okAction, timeCallback, onCancelClicked);
             dialogScript.CloseMethod += HideCurrentDialog;
             dialogScript.BackButtonClicked += showTimeRefillDialog;
             var bottomGO = dialogScript.ParentGO;
@@ -606,9 +592,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         /// </summary>
         public void ShowPopupAnimation(string animationName, GameObject popupGO, GameObject bottomContent, Action actionAfterPopupAnimation, bool triggerHider, GameObject bottomGO = null, GameObject landscapeLeaderBoard = null, Action onAnimationStarted = null, Action actionBeforeLeaderBoard = null)
         {
-            var _thisInstance = this;
-
-            var showPopupAnimationAjob = new Job(_thisInstance.ShowPopupAnimationAJob(animationName, bottomGO, popupGO, true, onAnimationStarted));
+            var showPopupAnimationAjob = new Job(ShowPopupAnimationAJob(animationName, bottomGO, popupGO, true, onAnimationStarted));
             JobQueue.AddJob(showPopupAnimationAjob);
             if (bottomGO != null)
             {
@@ -660,8 +644,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.Dialogs
         /// </summary>
         public void ShowFullScreenPopupAnimation(string animationName, GameObject popupGO, GameObject bottomContent, Action actionAfterPopupAnimation, bool triggerHider, GameObject bottomGO = null, GameObject landscapeLeaderBoard = null, Action onAnimationStarted = null, Action actionBeforeLeaderBoard = null)
         {
-            var _thisInstance = this;
-            var showPopupAnimationAjob = new Job(_thisInstance.ShowPopupAnimationAJob(animationName, bottomGO, popupGO, false, onAnimationStarted));
+            var showPopupAnimationAjob = new Job(ShowPopupAnimationAJob(animationName, bottomGO, popupGO, false, onAnimationStarted));
             JobQueue.AddJob(showPopupAnimationAjob);
             if (bottomGO != null)
             {
