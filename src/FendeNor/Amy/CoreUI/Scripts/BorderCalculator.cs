@@ -174,30 +174,30 @@ namespace FendeNor.Amy.CoreUI.Scripts
 
                     if (leftBlocked)
                     {
-                        var localPosition = currentBlockSpace.Borders[1].transform.localPosition;
-                        var localPosition2 = currentBlockSpace.Borders[4].transform.localPosition;
-                        var localPosition3 = currentBlockSpace.Borders[7].transform.localPosition;
+                        var bottomLeft = currentBlockSpace.Borders[1].transform.localPosition;
+                        var middleLeft = currentBlockSpace.Borders[4].transform.localPosition;
+                        var topLeft = currentBlockSpace.Borders[7].transform.localPosition;
                         // Moves the left column out to the cell's left edge. The right side below
                         // mirrors this with +0.458.
-                        localPosition.x = -0.458f;
-                        localPosition2.x = -0.458f;
-                        localPosition3.x = -0.458f;
-                        currentBlockSpace.Borders[1].transform.localPosition = localPosition;
-                        currentBlockSpace.Borders[4].transform.localPosition = localPosition2;
-                        currentBlockSpace.Borders[7].transform.localPosition = localPosition3;
+                        bottomLeft.x = -0.458f;
+                        middleLeft.x = -0.458f;
+                        topLeft.x = -0.458f;
+                        currentBlockSpace.Borders[1].transform.localPosition = bottomLeft;
+                        currentBlockSpace.Borders[4].transform.localPosition = middleLeft;
+                        currentBlockSpace.Borders[7].transform.localPosition = topLeft;
                     }
 
                     if (rightBlocked)
                     {
-                        var localPosition4 = currentBlockSpace.Borders[3].transform.localPosition;
-                        var localPosition5 = currentBlockSpace.Borders[6].transform.localPosition;
-                        var localPosition6 = currentBlockSpace.Borders[9].transform.localPosition;
-                        localPosition4.x = 0.458f;
-                        localPosition5.x = 0.458f;
-                        localPosition6.x = 0.458f;
-                        currentBlockSpace.Borders[3].transform.localPosition = localPosition4;
-                        currentBlockSpace.Borders[6].transform.localPosition = localPosition5;
-                        currentBlockSpace.Borders[9].transform.localPosition = localPosition6;
+                        var bottomRight = currentBlockSpace.Borders[3].transform.localPosition;
+                        var middleRight = currentBlockSpace.Borders[6].transform.localPosition;
+                        var topRight = currentBlockSpace.Borders[9].transform.localPosition;
+                        bottomRight.x = 0.458f;
+                        middleRight.x = 0.458f;
+                        topRight.x = 0.458f;
+                        currentBlockSpace.Borders[3].transform.localPosition = bottomRight;
+                        currentBlockSpace.Borders[6].transform.localPosition = middleRight;
+                        currentBlockSpace.Borders[9].transform.localPosition = topRight;
                     }
 
                     // When slots 4 and 1 hold the same edge sprite, slot 4 is dropped. Slot 1 is
@@ -205,23 +205,23 @@ namespace FendeNor.Amy.CoreUI.Scripts
                     if (currentBlockSpace.Borders[4].sprite == borderSprites[4] && currentBlockSpace.Borders[1].sprite == borderSprites[4])
                     {
                         currentBlockSpace.Borders[4].sprite = null;
-                        var localPosition7 = currentBlockSpace.Borders[1].transform.localPosition;
-                        localPosition7.y = 0.25f;
-                        currentBlockSpace.Borders[1].transform.localPosition = localPosition7;
-                        var localScale = currentBlockSpace.Borders[1].transform.localScale;
-                        localScale.y = 2.5f;
-                        currentBlockSpace.Borders[1].transform.localScale = localScale;
+                        var stretchedPosition = currentBlockSpace.Borders[1].transform.localPosition;
+                        stretchedPosition.y = 0.25f;
+                        currentBlockSpace.Borders[1].transform.localPosition = stretchedPosition;
+                        var stretchedScale = currentBlockSpace.Borders[1].transform.localScale;
+                        stretchedScale.y = 2.5f;
+                        currentBlockSpace.Borders[1].transform.localScale = stretchedScale;
                     }
 
                     if (currentBlockSpace.Borders[6].sprite == borderSprites[6] && currentBlockSpace.Borders[3].sprite == borderSprites[6])
                     {
                         currentBlockSpace.Borders[6].sprite = null;
-                        var localPosition8 = currentBlockSpace.Borders[3].transform.localPosition;
-                        localPosition8.y = 0.25f;
-                        currentBlockSpace.Borders[3].transform.localPosition = localPosition8;
-                        var localScale2 = currentBlockSpace.Borders[3].transform.localScale;
-                        localScale2.y = 2.5f;
-                        currentBlockSpace.Borders[3].transform.localScale = localScale2;
+                        var stretchedPosition = currentBlockSpace.Borders[3].transform.localPosition;
+                        stretchedPosition.y = 0.25f;
+                        currentBlockSpace.Borders[3].transform.localPosition = stretchedPosition;
+                        var stretchedScale = currentBlockSpace.Borders[3].transform.localScale;
+                        stretchedScale.y = 2.5f;
+                        currentBlockSpace.Borders[3].transform.localScale = stretchedScale;
                     }
 
                     // Same joining step for the middle column: slot 2 is stretched to cover slot
@@ -229,12 +229,12 @@ namespace FendeNor.Amy.CoreUI.Scripts
                     if (currentBlockSpace.Borders[5].sprite == borderSprites[5] && currentBlockSpace.Borders[2].sprite == borderSprites[5])
                     {
                         currentBlockSpace.Borders[5].sprite = null;
-                        var localPosition9 = currentBlockSpace.Borders[2].transform.localPosition;
-                        localPosition9.y = 0.25f;
-                        currentBlockSpace.Borders[2].transform.localPosition = localPosition9;
-                        var localScale3 = currentBlockSpace.Borders[2].transform.localScale;
-                        localScale3.y = 2.5f;
-                        currentBlockSpace.Borders[2].transform.localScale = localScale3;
+                        var stretchedPosition = currentBlockSpace.Borders[2].transform.localPosition;
+                        stretchedPosition.y = 0.25f;
+                        currentBlockSpace.Borders[2].transform.localPosition = stretchedPosition;
+                        var stretchedScale = currentBlockSpace.Borders[2].transform.localScale;
+                        stretchedScale.y = 2.5f;
+                        currentBlockSpace.Borders[2].transform.localScale = stretchedScale;
                     }
 
                     // Builds a number describing this cell's outline, so that two cells can be
@@ -256,8 +256,7 @@ namespace FendeNor.Amy.CoreUI.Scripts
                             var spriteIndex = 0;
                             for (var l = 0; l < borderSprites.GetLength(0); l++)
                             {
-                                var sprite = borderSprites[l];
-                                if (sprite == currentBlockSpace.Borders[k].sprite)
+                                if (borderSprites[l] == currentBlockSpace.Borders[k].sprite)
                                 {
                                     spriteIndex = l;
                                     break;
@@ -265,8 +264,7 @@ namespace FendeNor.Amy.CoreUI.Scripts
                             }
                             for (var m = 0; m < borderInteriorSprites.GetLength(0); m++)
                             {
-                                var sprite2 = borderInteriorSprites[m];
-                                if (sprite2 == currentBlockSpace.Borders[k].sprite)
+                                if (borderInteriorSprites[m] == currentBlockSpace.Borders[k].sprite)
                                 {
                                     // A sprite found among the interior sprites overrides any
                                     // match in borderSprites, because it is offset past their
@@ -296,19 +294,19 @@ namespace FendeNor.Amy.CoreUI.Scripts
                     if (bordersGO.transform.localScale.x != 0f)
                     {
                         var code = borderCodes[y, x];
-                        var bordersGO2 = grid[x + 1, y].BordersGO;
+                        var nextBordersGO = grid[x + 1, y].BordersGO;
                         var nextCode = borderCodes[y, x + 1];
                         if (code == nextCode)
                         {
-                            var localScale4 = bordersGO2.transform.localScale;
-                            localScale4.x = bordersGO2.transform.localScale.x + bordersGO.transform.localScale.x;
-                            var position = bordersGO2.transform.position;
+                            var mergedScale = nextBordersGO.transform.localScale;
+                            mergedScale.x = nextBordersGO.transform.localScale.x + bordersGO.transform.localScale.x;
+                            var position = nextBordersGO.transform.position;
                             // Places the combined piece between the two old centres, weighted by
                             // scale. For example, two cells of scale 1 at x = 0 and x = 1 give x =
                             // 0 + 1 * (1 / 2) = 0.5 and scale 2.
-                            position.x = bordersGO.transform.position.x + (bordersGO2.transform.position.x - bordersGO.transform.position.x) * (bordersGO2.transform.localScale.x / (bordersGO2.transform.localScale.x + bordersGO.transform.localScale.x));
-                            bordersGO2.transform.position = position;
-                            bordersGO2.transform.localScale = localScale4;
+                            position.x = bordersGO.transform.position.x + (nextBordersGO.transform.position.x - bordersGO.transform.position.x) * (nextBordersGO.transform.localScale.x / (nextBordersGO.transform.localScale.x + bordersGO.transform.localScale.x));
+                            nextBordersGO.transform.position = position;
+                            nextBordersGO.transform.localScale = mergedScale;
                             bordersGO.transform.localScale = Vector3.zero;
                             // The absorbed cell's own centre piece and slot objects are hidden, so
                             // only the stretched piece is drawn.
@@ -329,12 +327,12 @@ namespace FendeNor.Amy.CoreUI.Scripts
             {
                 for (var x = 0; x < grid.XLength; x++)
                 {
-                    var bordersGO3 = grid[x, y].BordersGO;
-                    if (bordersGO3.transform.localScale.x > 1f)
+                    var bordersGO = grid[x, y].BordersGO;
+                    if (bordersGO.transform.localScale.x > 1f)
                     {
-                        var position2 = bordersGO3.transform.position;
-                        position2.x -= 0.25f * (bordersGO3.transform.localScale.x - 1f);
-                        bordersGO3.transform.position = position2;
+                        var position = bordersGO.transform.position;
+                        position.x -= 0.25f * (bordersGO.transform.localScale.x - 1f);
+                        bordersGO.transform.position = position;
                     }
                 }
             }
@@ -345,25 +343,25 @@ namespace FendeNor.Amy.CoreUI.Scripts
             {
                 for (var y = 0; y < grid.YLength - 1; y++)
                 {
-                    var bordersGO4 = grid[x, y].BordersGO;
-                    if (bordersGO4.transform.localScale.y != 0f)
+                    var bordersGO = grid[x, y].BordersGO;
+                    if (bordersGO.transform.localScale.y != 0f)
                     {
                         var code = borderCodes[y, x];
-                        var bordersGO5 = grid[x, y + 1].BordersGO;
+                        var nextBordersGO = grid[x, y + 1].BordersGO;
                         // Only pieces of equal width are joined, so that every merged piece stays
                         // a rectangle.
-                        if (bordersGO4.transform.localScale.x == bordersGO5.transform.localScale.x)
+                        if (bordersGO.transform.localScale.x == nextBordersGO.transform.localScale.x)
                         {
                             var nextCode = borderCodes[y + 1, x];
                             if (code == nextCode)
                             {
-                                var localScale5 = bordersGO5.transform.localScale;
-                                localScale5.y = bordersGO5.transform.localScale.y + bordersGO4.transform.localScale.y;
-                                var position3 = bordersGO5.transform.position;
-                                position3.y = bordersGO4.transform.position.y + (bordersGO5.transform.position.y - bordersGO4.transform.position.y) * (bordersGO5.transform.localScale.y / (bordersGO5.transform.localScale.y + bordersGO4.transform.localScale.y));
-                                bordersGO5.transform.position = position3;
-                                bordersGO5.transform.localScale = localScale5;
-                                bordersGO4.transform.localScale = Vector3.zero;
+                                var mergedScale = nextBordersGO.transform.localScale;
+                                mergedScale.y = nextBordersGO.transform.localScale.y + bordersGO.transform.localScale.y;
+                                var position = nextBordersGO.transform.position;
+                                position.y = bordersGO.transform.position.y + (nextBordersGO.transform.position.y - bordersGO.transform.position.y) * (nextBordersGO.transform.localScale.y / (nextBordersGO.transform.localScale.y + bordersGO.transform.localScale.y));
+                                nextBordersGO.transform.position = position;
+                                nextBordersGO.transform.localScale = mergedScale;
+                                bordersGO.transform.localScale = Vector3.zero;
                                 grid[x, y].BigCenterBorder.gameObject.SetActive(false);
                                 for (var k = 1; k < 10; k++)
                                 {
@@ -381,12 +379,12 @@ namespace FendeNor.Amy.CoreUI.Scripts
             {
                 for (var x = 0; x < grid.XLength; x++)
                 {
-                    var bordersGO6 = grid[x, y].BordersGO;
-                    if (bordersGO6.transform.localScale.y > 1f)
+                    var bordersGO = grid[x, y].BordersGO;
+                    if (bordersGO.transform.localScale.y > 1f)
                     {
-                        var position4 = bordersGO6.transform.position;
-                        position4.y += 0.25f * (bordersGO6.transform.localScale.y - 1f);
-                        bordersGO6.transform.position = position4;
+                        var position = bordersGO.transform.position;
+                        position.y += 0.25f * (bordersGO.transform.localScale.y - 1f);
+                        bordersGO.transform.position = position;
                     }
                 }
             }

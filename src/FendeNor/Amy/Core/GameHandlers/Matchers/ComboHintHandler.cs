@@ -26,7 +26,7 @@ namespace FendeNor.Amy.Core.GameHandlers.Matchers
                     return true;
                 }
 
-                var comboletItemsCache = new List<BlockSpace>(20);
+                var groupedItemsCache = new List<BlockSpace>(20);
                 var specialsForCombo = new List<List<BlockSpace>>(20);
                 var blockSpaceGrid = board.CurrentBlockSpaceGrid;
                 for (var i = 0; i < blockSpaceGrid.YLength; i++)
@@ -36,7 +36,7 @@ namespace FendeNor.Amy.Core.GameHandlers.Matchers
                         var blockSpace = blockSpaceGrid[j, i];
                         // Cells already placed in an earlier group are skipped, so each group is
                         // reported once, from its first cell in row-major scan order.
-                        if (!ComboHandler.IsTappableSpecialItem(blockSpace, board) || comboletItemsCache.Contains(blockSpace))
+                        if (!ComboHandler.IsTappableSpecialItem(blockSpace, board) || groupedItemsCache.Contains(blockSpace))
                         {
                             continue;
                         }
@@ -53,8 +53,7 @@ namespace FendeNor.Amy.Core.GameHandlers.Matchers
                         specialsForCombo.Add(specialItems);
                         for (var k = 0; k < specialItems.Count; k++)
                         {
-                            var group = specialItems[k];
-                            comboletItemsCache.Add(group);
+                            groupedItemsCache.Add(specialItems[k]);
                         }
                     }
                 }

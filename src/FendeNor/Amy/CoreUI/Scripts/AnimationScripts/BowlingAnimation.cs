@@ -42,8 +42,8 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
                 if (layerCount == 0)
                 {
                     targetBlockUi.CreateParticleUi(true);
-                    var p = targetBlockUi.CurrentParticleUi.InitBowlingParticles();
-                    p.BowlingExplode.Play();
+                    var bowlingParticles = targetBlockUi.CurrentParticleUi.InitBowlingParticles();
+                    bowlingParticles.BowlingExplode.Play();
                 }
             }
             yield break;
@@ -55,10 +55,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
             var targetBlockUi = blockUi.CurrentBlockUi;
             if (targetBlockUi != null)
             {
-                var b = blockUi.CurrentBlockUi.BlockObject as BowlingBlock;
+                var bowlingBlock = blockUi.CurrentBlockUi.BlockObject as BowlingBlock;
                 // Read when the item is queued, not when it plays, so the name and the explosion
                 // check use this value.
-                int layerCount = b != null ? b.manager.CurrentLayerCount : 0;
+                int layerCount = bowlingBlock != null ? bowlingBlock.manager.CurrentLayerCount : 0;
 
 
                 // The name carries the layer count, so hits at different layers on one block give

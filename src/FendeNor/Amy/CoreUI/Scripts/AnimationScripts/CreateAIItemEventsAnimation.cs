@@ -27,11 +27,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
         private System.Collections.IEnumerator CreateAIItemAnimation(BlockUi blockUi,
             BlockType blockType, BlockSpace bs)
         {
-            LeftMoveUi leftMoveGO = CurrentLevelManager.poolMgr.myCurrentLeftMovePool.GetPooledObject();
+            LeftMoveUi leftMoveScript = CurrentLevelManager.poolMgr.myCurrentLeftMovePool.GetPooledObject();
             Vector3 pos = CurrentLevelManager.CurrentCanvasManager.MovesGO.transform.position;
             pos.y -= .3f;
-            leftMoveGO.transform.position = pos;
-            LeftMoveUi leftMoveScript = leftMoveGO;
+            leftMoveScript.transform.position = pos;
             leftMoveScript.EnableRenderers(true);
             leftMoveScript.MainParticleSystem.Play();
             const float duration = 0.45f;
@@ -40,7 +39,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
                 ShortAudioEffectType.LevelRemainingMoveThrow);
             Vector3 target = CurrentLevelManager.CurrentOrientationManager.PositionInUiCamera(blockUi.transform.position);
             CurrentLevelManager.StartCoroutine(
-                Auto.CurveToGlobal(leftMoveGO.transform, Vector3.one, target, duration, EaseType.SineOut));
+                Auto.CurveToGlobal(leftMoveScript.transform, Vector3.one, target, duration, EaseType.SineOut));
             yield return new WaitForSeconds(duration);
             CurrentLevelManager.CurrentAudioManager.PlayShortAudioEffect(
                 ShortAudioEffectType.LevelRemainingMovePlace);
@@ -48,10 +47,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
             leftMoveScript.MainParticleSystem.renderer.enabled = false;
             blockUi.RemoveParticleUi();
             blockUi.CreateParticleUi();
-            var ss = blockUi.CurrentParticleUi.InitSpecialItemParticles();
-            ss.SpecialItemCreationExplode.Play();
-            ss.SpecialItemCreationExplode2.startLifetime = 0.6f;
-            ss.SpecialItemCreationExplode2.Play();
+            var specialItemParticles = blockUi.CurrentParticleUi.InitSpecialItemParticles();
+            specialItemParticles.SpecialItemCreationExplode.Play();
+            specialItemParticles.SpecialItemCreationExplode2.startLifetime = 0.6f;
+            specialItemParticles.SpecialItemCreationExplode2.Play();
             // The sprite is lifted to VeryFront so the pop draws over its neighbours, and is put
             // back to Blocks after the regrow. SyncExtras has to follow each change to the layer.
             blockUi.BlockSprite.sortingLayerName = "VeryFront";
@@ -84,11 +83,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
         private System.Collections.IEnumerator CreateAwardItemAnimation(BlockUi blockUi,
             BlockType blockType, BlockSpace bs)
         {
-            LeftMoveUi leftMoveGO = CurrentLevelManager.poolMgr.myCurrentLeftMovePool.GetPooledObject();
+            LeftMoveUi leftMoveScript = CurrentLevelManager.poolMgr.myCurrentLeftMovePool.GetPooledObject();
             Vector3 pos = CurrentLevelManager.CurrentCanvasManager.GoalGO.transform.position;
             pos.y -= .3f;
-            leftMoveGO.transform.position = pos;
-            LeftMoveUi leftMoveScript = leftMoveGO;
+            leftMoveScript.transform.position = pos;
             leftMoveScript.EnableRenderers(true);
             leftMoveScript.MainParticleSystem.Play();
             const float duration = 0.2f;
@@ -97,7 +95,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
                 ShortAudioEffectType.LevelRemainingMoveThrow);
             Vector3 target = CurrentLevelManager.CurrentOrientationManager.PositionInUiCamera(blockUi.transform.position);
             CurrentLevelManager.StartCoroutine(
-                Auto.CurveToGlobal(leftMoveGO.transform, Vector3.one, target, duration, EaseType.SineOut));
+                Auto.CurveToGlobal(leftMoveScript.transform, Vector3.one, target, duration, EaseType.SineOut));
             yield return new WaitForSeconds(duration);
             CurrentLevelManager.CurrentAudioManager.PlayShortAudioEffect(
                 ShortAudioEffectType.LevelRemainingMovePlace);
@@ -105,10 +103,10 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
             leftMoveScript.MainParticleSystem.renderer.enabled = false;
             blockUi.RemoveParticleUi();
             blockUi.CreateParticleUi();
-            var ss = blockUi.CurrentParticleUi.InitSpecialItemParticles();
-            ss.SpecialItemCreationExplode.Play();
-            ss.SpecialItemCreationExplode2.startLifetime = 0.6f;
-            ss.SpecialItemCreationExplode2.Play();
+            var specialItemParticles = blockUi.CurrentParticleUi.InitSpecialItemParticles();
+            specialItemParticles.SpecialItemCreationExplode.Play();
+            specialItemParticles.SpecialItemCreationExplode2.startLifetime = 0.6f;
+            specialItemParticles.SpecialItemCreationExplode2.Play();
             blockUi.BlockSprite.sortingLayerName = "VeryFront";
             blockUi.SyncExtras();
             CurrentLevelManager.StartCoroutine(

@@ -56,19 +56,18 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
         
         public void OnIceGeneratorAnimationEvents(BlockSpace from, BlockSpace to)
         {
-            var iceGeneratorBlockSpace = CurrentLevelManager.CurrentBoardUi.CurrentBlockSpaceUiGrid[@from.X, @from.Y];
+            var iceGeneratorBlockSpace = CurrentLevelManager.CurrentBoardUi.CurrentBlockSpaceUiGrid[from.X, from.Y];
 
-            // X difference picks left/right and Y difference picks down/up, so X is taken as the
-            // horizontal axis here despite the name dy. A unit step in X wins; Y is only checked
-            // when X differs by 0 or more than 1.
-            int dy = @from.X - @to.X;
-            int dx = @from.Y - @to.Y;
+            // X difference picks left/right and Y difference picks down/up. A unit step in X wins;
+            // Y is only checked when X differs by 0 or more than 1.
+            int dx = from.X - to.X;
+            int dy = from.Y - to.Y;
             
             // Stays 0 (up) when neither axis differs by exactly one, e.g. a non-adjacent or
             // identical target cell.
             int direction = 0;
             
-            switch (dy)
+            switch (dx)
             {
                 case 1:
                 {
@@ -82,7 +81,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
                 }
                 default:
                 {
-                    switch (dx)
+                    switch (dy)
                     {
                         case 1:
                         {

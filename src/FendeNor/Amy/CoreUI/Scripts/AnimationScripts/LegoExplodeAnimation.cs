@@ -28,7 +28,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
 				// must only pass spaces with Lego blocks.
 				var legoBlock = ( LegoBlock ) blocksToBeExploded.CurrentBlock ;
 				var animationItem = AnimationItemFactory.CreateStopBasedAnimation( blockUi.name + "_LegoPiece" ,
-					RemoveLogoEnumerator( blockUi , legoBlock.PieceCount , legoBlock.BlockType , legoBlock ) );
+					RemoveLegoEnumerator( blockUi , legoBlock.PieceCount , legoBlock.BlockType , legoBlock ) );
 				animationItem.AnimationItemType = AnimationItemType.LegoPiece;
 				// A caller-supplied queue collects the item for batching; without one it goes
 				// straight to the level's animation queue manager.
@@ -48,20 +48,20 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
 		/// queue reaches it. It finishes within the first step because nothing is waited on before
 		/// the final yield break.
 		/// </summary>
-		IEnumerator RemoveLogoEnumerator( BlockUi blockUi , int pieceCount , BlockType blockType , Block block )
+		IEnumerator RemoveLegoEnumerator( BlockUi blockUi , int pieceCount , BlockType blockType , Block block )
 		{
 			blockUi.CreateParticleUi( true );
-			var lp = blockUi.CurrentParticleUi.InitLegoParticles();
+			var legoParticles = blockUi.CurrentParticleUi.InitLegoParticles();
 			if ( block is ColorLegoBlock )
 			{
                 // Coloured bricks use their own particle system tinted with the block's explosion
                 // colour; the renderer is enabled before Play so the burst is visible.
-                lp.ColorLegoPieceParticle.renderer.enabled = true;
-				lp.ColorLegoPieceParticle.startColor = blockUi.SoftExplosionColor;
+                legoParticles.ColorLegoPieceParticle.renderer.enabled = true;
+				legoParticles.ColorLegoPieceParticle.startColor = blockUi.SoftExplosionColor;
 			}
 			else
 			{
-				lp.LegoPieceParticle.renderer.enabled = true;
+				legoParticles.LegoPieceParticle.renderer.enabled = true;
             }
 
             CurrentLevelManager.CurrentAudioManager.PlayShortAudioEffect( ShortAudioEffectType.ItemLegoLayerClip );
@@ -69,14 +69,14 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
 			// plays.
 			if ( block is ColorLegoBlock )
 			{
-				if ( lp.ColorLegoPieceParticle != null )
+				if ( legoParticles.ColorLegoPieceParticle != null )
 				{
-					lp.ColorLegoPieceParticle.Play();
+					legoParticles.ColorLegoPieceParticle.Play();
 				}
 			}
-			else if ( lp.LegoPieceParticle != null )
+			else if ( legoParticles.LegoPieceParticle != null )
 			{
-				lp.LegoPieceParticle.Play();
+				legoParticles.LegoPieceParticle.Play();
 			}
 
 			switch ( blockType )
