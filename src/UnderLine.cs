@@ -6,10 +6,6 @@ using System.Text.RegularExpressions;using UnityEngine.UI;
 [RequireComponent(typeof(UnityEngine.UI.Text))]
 public class UnderLine : MonoBehaviour {
     public Text relateText;
-    public UnderLine()
-    {
-
-    }
     //下划线
     public void setLine()
     {

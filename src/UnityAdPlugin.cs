@@ -90,13 +90,11 @@ public class UnityAdPlugin
     //um 游戏开始、暂停、结束、gift礼包  AndroidPluginCallback -> callback
     public void showIntersitialByPoint (GameStatus status, AndroidPluginCallback callback = null)
     {
-        // The plugin receives the status as its number in text, for example "5" for Video.
-        // Renumbering GameStatus changes what the Java side receives.
-        string mStatus = ((int)status).ToString ();
-
         Debug.Log ("UnityAdPlugin_showIntersitialByPoint");
 
-        mUnityAdPluginClass.CallStatic (mShowIntersitialAdByPoint, new object[3] { mActivity, mStatus, callback });
+        // The plugin receives the status as its number in text, for example "5" for Video.
+        // Renumbering GameStatus changes what the Java side receives.
+        mUnityAdPluginClass.CallStatic (mShowIntersitialAdByPoint, new object[3] { mActivity, ((int)status).ToString (), callback });
     }
 
     //游戏开始
@@ -154,9 +152,7 @@ public class UnityAdPlugin
 
         // The position is sent as its ordinal, from 0 for top left to 8 for bottom right, so the
         // order of BannerPos carries meaning.
-        int mBannerPos = (int)bannerPos;
-
-        mUnityAdPluginClass.CallStatic (mShowBannerAd, new object[2] { mActivity, mBannerPos });
+        mUnityAdPluginClass.CallStatic (mShowBannerAd, new object[2] { mActivity, (int)bannerPos });
     }
 
     //关闭Banner广告

@@ -19,7 +19,7 @@ public class VideoAdController : MonoBehaviour
     /// Cooldown in seconds: 3600 * 10 = 36000, ten hours. getSavedTime also returns this when no
     /// value is stored.
     /// </summary>
-    public int duration = (int)(3600 * 10);
+    public int duration = 3600 * 10;
     public bool isCountingDown = true;
     public GameObject DefaultGO;
     public GameObject ToggleGO;

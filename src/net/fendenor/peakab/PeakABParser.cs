@@ -62,8 +62,8 @@ namespace net.fendenor.peakab
             if (conditionArray != null) {
                 List<ICondition> conditions = new List<ICondition> (10);
                 foreach (JSONNode conditionNode in conditionArray) {
-                    string name = (string)conditionNode ["condition_name"];
-                    string value = (string)conditionNode ["condition_value"];
+                    string name = conditionNode ["condition_name"];
+                    string value = conditionNode ["condition_value"];
                     // Conditions the factory cannot build come back null and are dropped, so a
                     // definition may keep fewer conditions than the server sent.
                     ICondition condition = ConditionFactory.Create (name, value);

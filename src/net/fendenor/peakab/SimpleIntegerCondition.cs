@@ -21,8 +21,7 @@ namespace net.fendenor.peakab
                 // Whitespace is stripped first, so "< 5" reads like "<5". An empty or
                 // all-whitespace value throws at the next index.
                 conditionValue = Regex.Replace (conditionValue, @"\s+", string.Empty);
-                char[] characters = conditionValue.ToCharArray ();
-                char operationChar = characters [0];
+                char operationChar = conditionValue [0];
                 switch (operationChar) {
                     case '<':
                     case '>':

@@ -10,10 +10,6 @@ namespace FendeNor.Amy.CoreUI.Scripts
 		public SpriteRenderer SpriteHolderUICamera;
 		public GameObject ParentGO;
 
-		public CollectItemUi()
-		{
-		}
-
 		/// <summary>
 		/// Run as a coroutine; the delay uses scaled time, so a zero timescale holds the item. A
 		/// null levelManager fails only after the wait.

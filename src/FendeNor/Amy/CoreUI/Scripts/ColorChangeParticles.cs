@@ -8,9 +8,5 @@ namespace FendeNor.Amy.CoreUI.Scripts
 		/// Holds the particle system for colour changes, assigned in the Inspector.
 		/// </summary>
 		public ParticleSystem ColorChangeParticle;
-
-		public ColorChangeParticles()
-		{
-		}
 	}
 }

@@ -8,9 +8,5 @@ namespace FendeNor.Amy.CoreUI.Scripts
 		/// Holds the particle system for combo hints, assigned in the Inspector.
 		/// </summary>
 		public ParticleSystem ComboHintParticle;
-
-		public ComboHintsParticle()
-		{
-		}
 	}
 }

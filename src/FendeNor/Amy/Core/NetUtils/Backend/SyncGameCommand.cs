@@ -70,7 +70,7 @@ namespace FendeNor.Amy.Core.NetUtils.Backend
 
 
 
-            if ((reply).error == 0)
+            if (reply.error == 0)
             {
                 reply.Success = true;
 
@@ -84,7 +84,7 @@ namespace FendeNor.Amy.Core.NetUtils.Backend
                         {
 
                             Hashtable ht = array[i] as Hashtable;
-                            string facebookId = Convert.ToString(ht["friendid"].ToString());
+                            string facebookId = ht["friendid"].ToString();
 
 
 
@@ -96,9 +96,7 @@ namespace FendeNor.Amy.Core.NetUtils.Backend
                             // Ids that are not in the known friends table are dropped.
                             if (friend != null)
                             {
-                                string name = friend.Name;
-                                string pictureUrl = friend.CustomImageUrl;
-                                items.Add(new FriendCellData(name, facebookId, score, pictureUrl));
+                                items.Add(new FriendCellData(friend.Name, facebookId, score, friend.CustomImageUrl));
                             }
 
                         

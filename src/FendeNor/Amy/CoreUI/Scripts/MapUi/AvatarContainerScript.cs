@@ -41,7 +41,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.MapUi
                 // level gets the player avatar.
                 if (UserAvatar == null && userLevel >= mapPage.StartLevel && userLevel <= mapPage.EndLevel)
                 {
-                    UserAvatar = Instantiate(UserAvatarPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                    UserAvatar = Instantiate(UserAvatarPrefab, Vector3.zero, Quaternion.identity);
                     InitPrefab(UserAvatar, mapPage, userLevel, i);
                     UserAvatar.GetComponent<UserAvatarScript>().Init(navigateToUserAction);
                 }
@@ -57,7 +57,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.MapUi
                     foreach (var friend in friendsAtLevel)
                     {
                         var friendAvatar =
-                            Instantiate(FriendAvatarPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                            Instantiate(FriendAvatarPrefab, Vector3.zero, Quaternion.identity);
                         var position = InitPrefab(friendAvatar, mapPage, level, i, false, rightCount);
                         rightCount++;
                         var friendScript = friendAvatar.GetComponent<FriendAvatarScript>();
