@@ -51,11 +51,11 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
 
         public void OnBowlingExplode(BlockSpace bs, bool playRight = true, Queue<AnimationItem> queue = null)
         {
-            var blockUi = CurrentLevelManager.CurrentBoardUi.CurrentBlockSpaceUiGrid[bs.X, bs.Y];
-            var targetBlockUi = blockUi.CurrentBlockUi;
+            var blockSpaceUi = CurrentLevelManager.CurrentBoardUi.CurrentBlockSpaceUiGrid[bs.X, bs.Y];
+            var targetBlockUi = blockSpaceUi.CurrentBlockUi;
             if (targetBlockUi != null)
             {
-                var bowlingBlock = blockUi.CurrentBlockUi.BlockObject as BowlingBlock;
+                var bowlingBlock = blockSpaceUi.CurrentBlockUi.BlockObject as BowlingBlock;
                 // Read when the item is queued, not when it plays, so the name and the explosion
                 // check use this value.
                 int layerCount = bowlingBlock != null ? bowlingBlock.manager.CurrentLayerCount : 0;

@@ -56,7 +56,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
         
         public void OnIceGeneratorAnimationEvents(BlockSpace from, BlockSpace to)
         {
-            var iceGeneratorBlockSpace = CurrentLevelManager.CurrentBoardUi.CurrentBlockSpaceUiGrid[from.X, from.Y];
+            var iceGeneratorBlockSpaceUi = CurrentLevelManager.CurrentBoardUi.CurrentBlockSpaceUiGrid[from.X, from.Y];
 
             // X difference picks left/right and Y difference picks down/up. A unit step in X wins;
             // Y is only checked when X differs by 0 or more than 1.
@@ -97,7 +97,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
                     break;
                 }
             }
-            AnimationItem item = AnimationItemFactory.CreateStopBasedAnimationWithType("IceGenerator", IceGeneratorEnumerator(iceGeneratorBlockSpace.CurrentBlockUi, direction),AnimationItemType.Bowling);
+            AnimationItem item = AnimationItemFactory.CreateStopBasedAnimationWithType("IceGenerator", IceGeneratorEnumerator(iceGeneratorBlockSpaceUi.CurrentBlockUi, direction),AnimationItemType.Bowling);
             CurrentLevelManager.CurrentAnimationQueueManager.Queue(item);
         }
     }

@@ -16,17 +16,17 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
 			CurrentLevelManager = levelManager;
 		}
 
-		public virtual void OnRemoveLego( BlockSpace blocksToBeExploded, Queue<AnimationItem> queue = null )
+		public virtual void OnRemoveLego( BlockSpace blockSpace, Queue<AnimationItem> queue = null )
 		{
-			var blockSpace = CurrentLevelManager.CurrentBoardUi.CurrentBlockSpaceUiGrid[ blocksToBeExploded.X ,
-				blocksToBeExploded.Y ];
-			var blockUi = blockSpace.CurrentBlockUi;
+			var blockSpaceUi = CurrentLevelManager.CurrentBoardUi.CurrentBlockSpaceUiGrid[ blockSpace.X ,
+				blockSpace.Y ];
+			var blockUi = blockSpaceUi.CurrentBlockUi;
 			// Nothing is queued when the cell has no UI object or the logical space is empty.
-			if ( blockUi != null && blocksToBeExploded.HasBlock() )
+			if ( blockUi != null && blockSpace.HasBlock() )
 			{
 				// The cast throws if the cell holds any block that is not a LegoBlock, so callers
 				// must only pass spaces with Lego blocks.
-				var legoBlock = ( LegoBlock ) blocksToBeExploded.CurrentBlock ;
+				var legoBlock = ( LegoBlock ) blockSpace.CurrentBlock ;
 				var animationItem = AnimationItemFactory.CreateStopBasedAnimation( blockUi.name + "_LegoPiece" ,
 					RemoveLegoEnumerator( blockUi , legoBlock.PieceCount , legoBlock.BlockType , legoBlock ) );
 				animationItem.AnimationItemType = AnimationItemType.LegoPiece;
