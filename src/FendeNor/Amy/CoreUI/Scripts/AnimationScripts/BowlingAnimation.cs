@@ -55,7 +55,7 @@ namespace FendeNor.Amy.CoreUI.Scripts.AnimationScripts
             var targetBlockUi = blockSpaceUi.CurrentBlockUi;
             if (targetBlockUi != null)
             {
-                var bowlingBlock = blockSpaceUi.CurrentBlockUi.BlockObject as BowlingBlock;
+                var bowlingBlock = targetBlockUi.BlockObject as BowlingBlock;
                 // Read when the item is queued, not when it plays, so the name and the explosion
                 // check use this value.
                 int layerCount = bowlingBlock != null ? bowlingBlock.manager.CurrentLayerCount : 0;
